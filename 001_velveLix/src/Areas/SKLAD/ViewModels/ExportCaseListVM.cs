@@ -1,0 +1,11 @@
+using velveLix.ViewModels;
+
+namespace velveLix.Areas.SKLAD.ViewModels
+{
+    /// <summary>
+    /// List wrapper for export cases.
+    /// </summary>
+    public class ExportCaseListVM:ListVM<ExportCaseVM>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using velveLix.ViewModels;
+
+namespace velveLix.Areas.SKLAD.ViewModels
+{
+    /// <summary>
+    /// Paged list of import cases; all behaviour comes from ListVM.
+    /// </summary>
+    public class ImportCaseListVM : ListVM<ImportCaseVM>
+    {
+    }
+}

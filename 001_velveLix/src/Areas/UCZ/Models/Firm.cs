@@ -1,0 +1,32 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace velveLix.Areas.UCZ.Models
+{
+    /// <summary>
+    /// Maps to FIRMYSKLAD; an owning firm referenced by ImportCase.WLASCICIEL_ID.
+    /// </summary>
+    [Table("FIRMYSKLAD")]
+    //Dane firm
+    public class Firm
+    {
+        [Key]
+        public int ID_FIRMY { get; set; }
+        /// <summary>
+        /// SKROT is the short name; ImportCase keeps its own copy in WLASC_SKROT.
+        /// </summary>
+        public string SKROT { get; set; }
+        public string SKROTDOD { get; set; }
+        public string NAZWA { get; set; }
+        public string OPIS1 { get; set; }
+        public string OPIS2 { get; set; }
+        public string REGON { get; set; }
+        public string NIP { get; set; }
+        public string TIN { get; set; }
+        public string EORI { get; set; }
+        public string KRAJ { get; set; }
+        public string KOD { get; set; }
+        public string MIEJSCOWOSC { get; set; }
+        public string ULICA { get; set; }
+    }
+}

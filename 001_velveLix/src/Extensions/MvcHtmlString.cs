@@ -1,0 +1,9 @@
+namespace velveLix.Extensions
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class MvcHtmlString
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using velveLix.Tools;
+using Microsoft.AspNetCore;
+using Microsoft.AspNetCore.Hosting;
+
+namespace velveLix
+{
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+            try
+            {
+                // With "ENCRYPT" (any letter case) and a text as the first two arguments, prints
+                // the encrypted text and exits without starting the web host.
+                if (args.Length > 1 && args[0].ToUpper() == "ENCRYPT")
+                {
+                    System.Console.WriteLine(args[1].Encrypt());
+                    return;
+                }
+
+                CreateWebHostBuilder(args).Build().Run();
+            }
+            catch { throw; }
+        }
+
+        public static IWebHostBuilder CreateWebHostBuilder(string[] args) =>
+            WebHost.CreateDefaultBuilder(args)
+                .UseStartup<Startup>();
+    }
+}
