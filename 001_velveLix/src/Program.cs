@@ -25,6 +25,9 @@ namespace velveLix
 
         public static IWebHostBuilder CreateWebHostBuilder(string[] args) =>
             WebHost.CreateDefaultBuilder(args)
+                // Bootstrap, jQuery and jquery-validation come as static web assets of the Identity UI
+                // package; outside Development they are served only with this.
+                .UseStaticWebAssets()
                 .UseStartup<Startup>();
     }
 }

@@ -15,7 +15,7 @@ namespace velveLix.Classess
         /// An empty string returns null, not "{}". Null input throws on Split, not on the equality
         /// check. A bare "object" line on the first row reads index -1 and throws.
         /// </summary>
-        public static string DaneToJson(string dane)
+        public static string DaneToJson(this string dane)
         {
             if (dane != "")
             {

@@ -1,5 +1,5 @@
 using velveLix.Areas.Configuration.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.ViewModels;
 using Microsoft.AspNetCore.Http;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using Microsoft.AspNetCore.Http;
 
 namespace velveLix.Services
@@ -86,10 +86,11 @@ namespace velveLix.Services
         public async Task<IList<string>> CustomerFiltersAsync()
         {
             var triString = new List<string>();
-            var result    = await PrimaryContext.Customer
+            var result    = await PrimaryContext.CustomerFilters
                                                 .AsNoTracking()
-                                                .OrderBy(x => x.CUSTOMER_NAME)
-                                                .Select(x => x.CUSTOMER_NAME)
+                                                .Where(x => x.Group.User.Any(u => u.Id == LoggerUserId))
+                                                .OrderBy(x => x.Name)
+                                                .Select(x => x.Name)
                                                 .ToListAsync();
 
             foreach (var item in result)

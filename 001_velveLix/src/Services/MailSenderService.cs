@@ -1,8 +1,7 @@
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.ViewModels;
 using velveLix.Classess;
-using velveLix.Classess.AppSettings;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Data;
 using velveLix.Extensions;
 using velveLix.Models;

@@ -2,7 +2,7 @@ using AutoMapper;
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.Configuration.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Data;
 using velveLix.Extensions;
 using velveLix.Fields;

@@ -15,15 +15,12 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 2 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Areas.Start.Models;
     #line default
     #line hidden
     #line 3 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Areas.Start.Models.AccountViewModels;
     #line default
     #line hidden
     #line 4 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Areas.Start.Models.ManageViewModels;
     #line default
     #line hidden
     #line 5 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
@@ -35,83 +32,63 @@ namespace AspNetCore
     #line default
     #line hidden
     #line 7 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Extensions;
     #line default
     #line hidden
     #line 8 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Entities.Utilities;
     #line default
     #line hidden
     #line 9 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Entities.Enums;
     #line default
     #line hidden
     #line 10 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Entities.Shipping;
     #line default
     #line hidden
     #line 11 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Entities.Customers;
     #line default
     #line hidden
     #line 12 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Helpers;
     #line default
     #line hidden
     #line 13 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Io;
     #line default
     #line hidden
     #line 14 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Enums;
     #line default
     #line hidden
     #line 15 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Layout;
     #line default
     #line hidden
     #line 16 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Settings;
     #line default
     #line hidden
     #line 17 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Entities.Octavia;
     #line default
     #line hidden
     #line 2 "C:\Projekty\VS\velveLix\src\velveLix.Views\Areas\Start\Views\_ViewImports.cshtml"
-    using velveLix.Common.Services.Customers.Models;
     #line default
     #line hidden
     #line 18 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Entities.DM;
     #line default
     #line hidden
     #line 19 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Documents;
     #line default
     #line hidden
     #line 20 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Email;
     #line default
     #line hidden
     #line 21 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Events;
     #line default
     #line hidden
     #line 22 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Groups;
     #line default
     #line hidden
     #line 23 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Common.Models.Shipping;
     #line default
     #line hidden
     #line 25 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Views.Models.Start;
     #line default
     #line hidden
     #line 26 "C:\Projekty\VS\velveLix\src\velveLix.Views\_ViewImports.cshtml"
-    using velveLix.Views.Models.Shared;
     #line default
     #line hidden
     /// <summary>

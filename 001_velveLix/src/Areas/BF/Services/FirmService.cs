@@ -13,7 +13,6 @@ using velveLix.Areas.BF.ViewModels;
 using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.BF.Data;
 using velveLix.Areas.BF.Models;
-using velveLix.Areas.BF.ViewModels.FilterViewModels;
 using velveLix.Areas.BF.Extensions;
 using velveLix.Fields;
 
@@ -40,7 +39,7 @@ namespace velveLix.Areas.BF.Services
 			Fields.ShowDBCSelection = false;
 			Fields.ShowAllResults = true;
 			Fields.PageSize = 100;
-			Fields.ProgramType = Classess.Consts.ProgramType.BF;
+			Fields.ProgramType = velveLix.Classess.Consts.ProgramType.BF;
 			Fields.AddAdvancedSearch(searchKRAJ, "Kraj", CustomFieldTypes.String, 0, 50);
 			Fields.AddCustomSearch("SearchAuthorizationNo", "Nr upoważnienia", CustomFieldTypes.String, 0, 50);
 			Fields.AddCustomSearch("SearchProcedurePermissionNo", "Nr pozwolenia", CustomFieldTypes.String, 0, 50);

@@ -9,7 +9,7 @@ using velveLix.Areas.Configuration.Services;
 using velveLix.ViewModels;
 
 using velveLix.Classess;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 
 namespace velveLix.Areas.Configuration.Controllers
 {
@@ -228,7 +228,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// <param name="timeOut"></param>
         /// <returns></returns>
         public JsonResult TestDatabaseConnectionExt(string server, string name, bool windowsAuth, string username,
-            string password, string encpassword, string extraProperties, Classess.Consts.DatabaseProvider databaseProvider,
+            string password, string encpassword, string extraProperties, DatabaseProvider databaseProvider,
             int timeOut)
         {
             return Json(Service.TestDatabaseConnectionExt(server, name, windowsAuth, username, password, encpassword, extraProperties,

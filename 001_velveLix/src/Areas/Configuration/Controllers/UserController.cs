@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.Extensions.Configuration;
 using velveLix.Controllers;
 using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.Configuration.ViewModels;
 using velveLix.Classess;
 using velveLix.ViewModels;
-using velveLix.ErrorHandling;
 
 namespace velveLix.Areas.Configuration.Controllers
 {

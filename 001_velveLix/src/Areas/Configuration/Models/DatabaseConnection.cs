@@ -1,4 +1,4 @@
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -2,7 +2,7 @@ using AutoMapper;
 using System.Collections.Generic;
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 
 namespace velveLix.Areas.Configuration.Profiles
 {

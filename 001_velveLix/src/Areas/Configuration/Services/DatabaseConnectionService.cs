@@ -1,7 +1,7 @@
 using AutoMapper;
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Data;
 using velveLix.Extensions;
 using velveLix.Fields;
@@ -50,11 +50,11 @@ namespace velveLix.Areas.Configuration.Services
             CustomField fDatabaseProvider = Fields.GetCustomField(searchDatabaseProvider);
             // The empty first item lets the provider filter be left unset; values are the enum
             // numbers as text, matching the ValueAsInt comparison in GetListAsync.
-            fDatabaseProvider.AllItems = new List<ViewModels.ComboBoxVM<string, string>> {
-                new ViewModels.ComboBoxVM<String, String>("", String.Empty),
-                new ViewModels.ComboBoxVM<String, String>(((int)DatabaseProvider.Firebird).ToString(), DatabaseProvider.Firebird.GetDisplayName()),
-                new ViewModels.ComboBoxVM<String, String>(((int)DatabaseProvider.SQLServer).ToString(), DatabaseProvider.SQLServer.GetDisplayName()),
-                new ViewModels.ComboBoxVM<String, String>(((int)DatabaseProvider.SelteroAPI).ToString(), DatabaseProvider.SelteroAPI.GetDisplayName()),
+            fDatabaseProvider.AllItems = new List<ComboBoxVM<string, string>> {
+                new ComboBoxVM<String, String>("", String.Empty),
+                new ComboBoxVM<String, String>(((int)DatabaseProvider.Firebird).ToString(), DatabaseProvider.Firebird.GetDisplayName()),
+                new ComboBoxVM<String, String>(((int)DatabaseProvider.SQLServer).ToString(), DatabaseProvider.SQLServer.GetDisplayName()),
+                new ComboBoxVM<String, String>(((int)DatabaseProvider.SelteroAPI).ToString(), DatabaseProvider.SelteroAPI.GetDisplayName()),
             };
         }
 
@@ -259,10 +259,10 @@ namespace velveLix.Areas.Configuration.Services
             //ŹRODŁO DANYCH W TYPIE WYLICZENIOWYM
             if (vm.DatabaseProviderList == null)
             {
-                vm.DatabaseProviderList = new List<ViewModels.ComboBoxVM<int, string>> {
-                    new ViewModels.ComboBoxVM<int, string>((int) DatabaseProvider.Firebird, DatabaseProvider.Firebird.ToString()),
-                    new ViewModels.ComboBoxVM<int, string>((int) DatabaseProvider.SQLServer, DatabaseProvider.SQLServer.ToString()),
-                    new ViewModels.ComboBoxVM<int, string>((int) DatabaseProvider.SelteroAPI, DatabaseProvider.SelteroAPI.ToString())
+                vm.DatabaseProviderList = new List<ComboBoxVM<int, string>> {
+                    new ComboBoxVM<int, string>((int) DatabaseProvider.Firebird, DatabaseProvider.Firebird.ToString()),
+                    new ComboBoxVM<int, string>((int) DatabaseProvider.SQLServer, DatabaseProvider.SQLServer.ToString()),
+                    new ComboBoxVM<int, string>((int) DatabaseProvider.SelteroAPI, DatabaseProvider.SelteroAPI.ToString())
                     
                 };
             }

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using velveLix.Areas.Configuration.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Services;
 using velveLix.ViewModels;
 

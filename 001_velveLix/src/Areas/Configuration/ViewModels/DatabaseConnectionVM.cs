@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.ViewModels;
 
 namespace velveLix.Areas.Configuration.ViewModels

@@ -1,4 +1,4 @@
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.ViewModels;
 
 using System;

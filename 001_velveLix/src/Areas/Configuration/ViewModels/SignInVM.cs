@@ -1,4 +1,4 @@
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 
 namespace velveLix.Areas.Configuration.ViewModels
 {

@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.ViewModels;
 
 namespace velveLix.Areas.Configuration.ViewModels

@@ -45,7 +45,7 @@ namespace velveLix.Areas.MCS.Profiles
                 .ForMember(dest => dest.NrDokumentu, opt => opt.MapFrom(src => src.NRDOKWPROW))
                 .ForMember(dest => dest.Ilosc, opt => opt.MapFrom(src => src.ILOSCPACZEKFAKT))
                 .ForMember(dest => dest.Waga, opt => opt.MapFrom(src => src.WAGABRUTTOFAKT))
-                .ForMember(dest => dest.TypOperacji, opt => opt.MapFrom(src => MCSConsts.IncDecType.IncreaseByAcceptance));
+                .ForMember(dest => dest.TypOperacji, opt => opt.MapFrom(src => MCSConsts.IncDecType.Increase));
 
             CreateMap<Issue, IncreaseDecreaseVM>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.IDWYDANIEMC))
@@ -54,7 +54,7 @@ namespace velveLix.Areas.MCS.Profiles
                 .ForMember(dest => dest.NrDokumentu, opt => opt.MapFrom(src => src.NRDOKWYPROW))
                 .ForMember(dest => dest.Ilosc, opt => opt.MapFrom(src => src.ILOSCPACZEKWYDANA))
                 .ForMember(dest => dest.Waga, opt => opt.MapFrom(src => src.WAGABRUTTOWYDANA))
-                .ForMember(dest => dest.TypOperacji, opt => opt.MapFrom(src => MCSConsts.IncDecType.DecreaseByIssue));
+                .ForMember(dest => dest.TypOperacji, opt => opt.MapFrom(src => MCSConsts.IncDecType.Decrease));
             #endregion
         }
 

@@ -8,6 +8,7 @@ using velveLix.Classess;
 using velveLix.Extensions;
 using velveLix.Fields;
 using velveLix.Services;
+using velveLix.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using System.Linq;
@@ -64,7 +65,7 @@ namespace velveLix.Areas.MCS.Services
 
             // Every product database is queried in turn. A context for which IsError returns true
             // is skipped, and the remaining databases are still searched.
-            foreach (var context in AllProductContexts())
+            foreach (ProductContext context in AllProductContexts())
             {
                 if (IsError(context, vm))
                 {

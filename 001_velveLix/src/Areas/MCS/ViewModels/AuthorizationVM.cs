@@ -44,13 +44,13 @@ namespace velveLix.Areas.MCS.ViewModels
                 {
                     switch (this.RodzUpow.Value)
                     {
-                        case (int)MCSConsts.AuthorizationKind.Periodic:
+                        case (int)MCSConsts.AuthorizationKind.OneTime:
                             return MCSConsts.AuthorizationTimeStatus.Active;
 
-                        case (int)MCSConsts.AuthorizationKind.Unlimited:
+                        case (int)MCSConsts.AuthorizationKind.Permament:
                             return MCSConsts.AuthorizationTimeStatus.Unlimited;
 
-                        case (int)MCSConsts.AuthorizationKind.Limited:
+                        case (int)MCSConsts.AuthorizationKind.Temporary:
                         {
                             if (this.OdKiedy.HasValue)
                             {

@@ -3,7 +3,7 @@ using velveLix.Areas.SD.Profiles;
 using velveLix.Areas.SD.Services;
 using velveLix.Areas.SD.ViewModels;
 using velveLix.Classess;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Controllers;
 using velveLix.ViewModels;
 using Microsoft.AspNetCore.Authorization;

@@ -1,5 +1,5 @@
 using velveLix.Areas.SD.Models;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Data;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;

@@ -3,7 +3,7 @@ using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.SD.Classess;
 using velveLix.Areas.SD.ViewModels;
 using velveLix.Classess;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Extensions;
 using velveLix.Fields;
 using velveLix.Services;

@@ -1,7 +1,7 @@
 using AutoMapper;
 using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.SD.Classess;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Services;
 using Microsoft.EntityFrameworkCore;
 using System;

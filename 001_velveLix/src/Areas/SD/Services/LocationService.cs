@@ -2,7 +2,7 @@ using AutoMapper;
 using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.SD.Models;
 using velveLix.Areas.SD.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Extensions;
 using velveLix.ViewModels;
 using Microsoft.EntityFrameworkCore;
@@ -51,7 +51,7 @@ namespace velveLix.Areas.SD.Services
             Fields.SearchTitle = "Nazwa";
             Fields.ShowAdvancedSearch = true;
             Fields.ShowDBCSelection = true;
-            Fields.ProgramType = Consts.ProgramType.SD;
+            Fields.ProgramType = ProgramType.SD;
 
             // Adds a free-text filter on the location type, limited to 50 characters.
             Fields.AddAdvancedSearch(searchTyp, "Typ", CustomFieldTypes.String, 0, 50);

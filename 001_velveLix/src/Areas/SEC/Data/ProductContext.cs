@@ -1,6 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using velveLix.Data;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Areas.SEC.Models;
 
 namespace velveLix.Areas.SEC.Data

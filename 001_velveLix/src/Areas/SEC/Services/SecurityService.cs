@@ -10,7 +10,7 @@ using velveLix.Services;
 using velveLix.Extensions;
 using velveLix.Fields;
 using velveLix.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Areas.Configuration.Services;
 using PC = velveLix.Areas.SEC.Models;
 

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using velveLix.Areas.SEC.Classess.Consts;
+using static velveLix.Areas.SEC.Classess.Consts;
 using velveLix.ViewModels;
 
 namespace velveLix.Areas.SEC.ViewModels

@@ -1,5 +1,4 @@
 using velveLix.Areas.SKLAD.Models;
-using velveLix.Extension;
 using System.Linq;
 using velveLix.Areas.SKLAD.ViewModels;
 

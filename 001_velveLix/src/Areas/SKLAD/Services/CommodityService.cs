@@ -1,10 +1,9 @@
 using AutoMapper;
-using velveLix.Areas.Configuration.Data;
 using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.SKLAD.Data;
 using velveLix.Areas.SKLAD.Models;
 using velveLix.Areas.SKLAD.ViewModels;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using velveLix.Extensions;
 using velveLix.Fields;
 using velveLix.Services;
@@ -132,7 +131,7 @@ namespace velveLix.Areas.SKLAD.Services
 
             if (m == null)
             {
-                vm.ResultVM.SetResult(ViewModels.ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
+                vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
                 return vm;
             }
 

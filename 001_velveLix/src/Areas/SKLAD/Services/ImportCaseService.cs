@@ -7,7 +7,6 @@ using velveLix.Areas.SKLAD.ViewModels;
 using velveLix.Extensions;
 using velveLix.Fields;
 using velveLix.Services;
-using velveLix.Utils;
 using velveLix.ViewModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using velveLix.ModelsFB;
 using velveLix.ViewModels;
 
 namespace velveLix.Areas.SKLAD.ViewModels

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using velveLix.Interfaces;
-using velveLix.ModelEnities;
 using Microsoft.AspNetCore.Http;
 using System.ComponentModel.DataAnnotations;
-using velveLix.ModelsFB;
 using velveLix.ViewModels;
 
 namespace velveLix.Areas.SKLAD.ViewModels

@@ -1,6 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using velveLix.Interfaces;
-using velveLix.ModelsFB;
 using velveLix.ViewModels;
 
 namespace velveLix.Areas.SKLAD.ViewModels

@@ -1,5 +1,4 @@
 using velveLix.Areas.SKLAD.Extensions;
-using velveLix.Areas.SKLAD.Job;
 using velveLix.Areas.SKLAD.Models;
 using velveLix.ViewModels;
 using System;

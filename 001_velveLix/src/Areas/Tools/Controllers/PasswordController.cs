@@ -21,6 +21,10 @@ namespace velveLix.Areas.Tools.Controllers
         [HttpPost]
         public IActionResult Encrypt(PasswordVM vm)
         {
+            if (!ModelState.IsValid)
+            {
+                return View(vm);
+            }
             var vmEncrypted = new PasswordEncryptedVM
             {
                 PasswordEncrypted = velveLix.Tools.Encryption.Encrypt(vm.Password)

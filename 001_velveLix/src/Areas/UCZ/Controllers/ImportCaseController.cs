@@ -38,7 +38,7 @@ namespace velveLix.Areas.UCZ.Controllers
 
         public async Task<IActionResult> Index()
         {
-            var result = await Service.GetListAsync();
+            var result = await Service.GetListAsync(false);
             SetResult(result);
             return View(result);
         }

@@ -41,7 +41,7 @@ namespace velveLix.Areas.UCZ.Controllers
 
         public async Task<IActionResult> Index()
         {
-            var result = await Service.GetListAsync();
+            var result = await Service.GetListAsync(false);
             SetResult(result);
             return View(result);
         }

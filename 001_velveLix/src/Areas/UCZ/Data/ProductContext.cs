@@ -1,5 +1,5 @@
 using velveLix.Areas.UCZ.Models;
-using velveLix.Classess.Consts;
+using static velveLix.Classess.Consts;
 using Microsoft.EntityFrameworkCore;
 
 namespace velveLix.Areas.UCZ.Data
@@ -10,7 +10,7 @@ namespace velveLix.Areas.UCZ.Data
     /// </summary>
     public class ProductContext : velveLix.Data.ProductDBContext
     {
-        public ProductContext(string identifier, Classess.Consts.DatabaseProvider databaseProvider, string connectionString, int timeOut) 
+        public ProductContext(string identifier, DatabaseProvider databaseProvider, string connectionString, int timeOut) 
             : base(identifier, databaseProvider, connectionString, timeOut)
         {  }
 

@@ -7,7 +7,6 @@ using velveLix.Areas.UCZ.Models;
 using velveLix.Areas.UCZ.ViewModels;
 using velveLix.Classess;
 using velveLix.Extensions;
-using velveLix.Features;
 using velveLix.Fields;
 using velveLix.Services;
 using velveLix.ViewModels;

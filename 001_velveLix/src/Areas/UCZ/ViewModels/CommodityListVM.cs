@@ -1,7 +1,4 @@
-using velveLix.Areas.SKLAD.Enums;
-using velveLix.Areas.UCZ.Fields;
 using velveLix.Areas.UCZ.Services;
-using velveLix.Areas.UCZ.Utils;
 using velveLix.ViewModels;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;

@@ -1,0 +1,9 @@
+namespace velveLix.ViewModels
+{
+    /// <summary>
+    /// Podstawowy model widoku.
+    /// </summary>
+    public interface IDefaultVM
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace velveLix.ViewModels
+{
+    /// <summary>
+    /// Lista elementów modelu widoku.
+    /// </summary>
+    public interface IListVM : IDefaultVM
+    {
+    }
+}

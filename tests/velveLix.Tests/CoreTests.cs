@@ -1,0 +1,194 @@
+using Microsoft.AspNetCore.Identity;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using velveLix.Areas.Configuration.Models;
+using velveLix.Tools;
+using Xunit;
+
+namespace velveLix.Tests
+{
+    /// <summary>
+    /// Host, Start, sign-in, Tools and error pages.
+    /// </summary>
+    [Collection("app")]
+    public class CoreTests
+    {
+        private readonly AppFixture _app;
+
+        public CoreTests(AppFixture app)
+        {
+            _app = app;
+        }
+
+        [Fact]
+        public async Task Start_creates_the_schema_and_seeds_roles_group_and_administrator()
+        {
+            await _app.WithContextAsync(async context =>
+            {
+                Assert.Equal(1, await context.DatabaseInfo.CountAsync());
+                var roles = await context.Roles.Select(x => x.Name).ToListAsync();
+                Assert.Equal(ApplicationRole.GetRoles().Select(x => x.Name).OrderBy(x => x), roles.OrderBy(x => x));
+
+                var group = await context.Groups.Include(x => x.GroupRole).SingleAsync(x => x.Name == Group.AdministratorsGroup);
+                Assert.Equal(roles.Count, group.GroupRole.Count);
+
+                var admin = await context.ApplicationUsers.SingleAsync(x => x.UserName == ApplicationUser.AdministratorUserName);
+                Assert.Equal(group.Id, admin.GroupId);
+                Assert.Equal(roles.Count, await context.UserRoles.CountAsync(x => x.UserId == admin.Id));
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Encrypt_command_prints_the_encrypted_text_and_exits()
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Program.Main(new[] { "encrypt", "tajne hasło" });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            var encrypted = output.ToString().Trim();
+            Assert.NotEqual("tajne hasło", encrypted);
+            Assert.Equal("tajne hasło", encrypted.Decrypt());
+        }
+
+        [Fact]
+        public async Task Administrator_signs_in_by_user_name_and_sees_the_screens_of_his_roles()
+        {
+            var browser = await _app.SignedInAsync();
+            var page = await browser.GetPageAsync("/");
+
+            Assert.Contains("id=\"signed-in-user\">Administrator<", page);
+            Assert.Contains("href=\"/UCZ/ImportCase\">Objęcie procedury<", page);
+            Assert.Contains("href=\"/Configuration/User\">Lista użytkowników<", page);
+            Assert.Contains("href=\"/SEC/Security\">Lista zabezpieczeń<", page);
+        }
+
+        [Fact]
+        public async Task Anonymous_start_page_offers_sign_in_and_no_screens()
+        {
+            var page = await _app.Browser().GetPageAsync("/");
+
+            Assert.Contains("/Identity/Account/Login", page);
+            Assert.DoesNotContain("/Configuration/User", page);
+        }
+
+        [Fact]
+        public async Task Sign_in_refuses_a_wrong_password_a_blocked_user_and_a_domain_account()
+        {
+            await AddUserAsync("zablokowany", Classess.Consts.UserStatus.Blocked, false);
+            await AddUserAsync("domenowy", Classess.Consts.UserStatus.Active, true);
+
+            async Task<string> SignInAsync(string user, string password)
+            {
+                var response = await _app.Browser().PostFormAsync("/Identity/Account/Login", new Dictionary<string, string>
+                {
+                    ["Input.UserName"] = user,
+                    ["Input.Password"] = password,
+                });
+                return await Browser.TextAsync(response);
+            }
+
+            Assert.Contains("Nieprawidłowy identyfikator lub hasło.", await SignInAsync("Administrator", "Zle12345"));
+            Assert.Contains("Konto użytkownika jest zablokowane.", await SignInAsync("zablokowany", "Haslo123"));
+            Assert.Contains("Domena nie potwierdziła identyfikatora i hasła.", await SignInAsync("domenowy", "Haslo123"));
+            Assert.Contains("Konto użytkownika nie istnieje lub zostało usunięte.", await SignInAsync("nieznany", "Haslo123"));
+        }
+
+        [Fact]
+        public async Task Unknown_address_ends_on_the_status_code_page_with_404()
+        {
+            var browser = _app.Browser();
+            var response = await browser.NoRedirect.GetAsync("/Start/Home/NoSuchAction");
+            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+            Assert.Equal("/Start/Home/StatusCodePage?code=404", response.Headers.Location.OriginalString);
+
+            var page = await browser.GetPageAsync("/Start/Home/NoSuchAction");
+            Assert.Contains("Nie znaleziono strony.", page);
+        }
+
+        [Fact]
+        public async Task Cookies_page_describes_the_cookies()
+        {
+            var page = await _app.Browser().GetPageAsync("/Start/Home/Cookies");
+
+            Assert.Contains("Pliki cookie", page);
+        }
+
+        [Fact]
+        public async Task Password_tool_encrypts_and_refuses_an_empty_or_unconfirmed_password()
+        {
+            var browser = _app.Browser();
+
+            var response = await browser.PostFormAsync("/Tools/Password/Encrypt", new Dictionary<string, string> { ["Password"] = "Tajne123", ["ConfirmPassword"] = "Tajne123" });
+            var page = await Browser.TextAsync(response);
+            var encrypted = System.Text.RegularExpressions.Regex.Match(page, "id=\"PasswordEncrypted\" name=\"PasswordEncrypted\" value=\"([^\"]+)\"").Groups[1].Value;
+            Assert.Equal("Tajne123", encrypted.Decrypt());
+
+            page = await Browser.TextAsync(await browser.PostFormAsync("/Tools/Password/Encrypt", new Dictionary<string, string> { ["Password"] = "Tajne123", ["ConfirmPassword"] = "Inne1234" }));
+            Assert.Contains("Pole hasło i ponowne hasło są różne.", page);
+            Assert.DoesNotContain("PasswordEncrypted", page);
+
+            page = await Browser.TextAsync(await browser.PostFormAsync("/Tools/Password/Encrypt", new Dictionary<string, string> { ["Password"] = "", ["ConfirmPassword"] = "" }));
+            Assert.DoesNotContain("PasswordEncrypted", page);
+        }
+
+        [Fact]
+        public async Task Identity_pages_of_the_program_answer_instead_of_the_library()
+        {
+            var browser = _app.Browser();
+
+            var response = await browser.NoRedirect.GetAsync("/Identity/Account/ConfirmEmail?userId=1&code=2");
+            Assert.Equal("/Start/Home/StatusCodePage?code=400", response.Headers.Location.OriginalString);
+            response = await browser.PostFormAsync("/Identity/Account/ForgotPassword", new Dictionary<string, string> { ["Email"] = "a@b.pl" }, follow: false);
+            Assert.Equal("/Start/Home/StatusCodePage?code=400", response.Headers.Location.OriginalString);
+            Assert.Contains("Hasło ustawia administrator", await browser.GetPageAsync("/Identity/Account/ForgotPassword"));
+        }
+
+        [Fact]
+        public async Task An_exception_shows_the_error_page_and_queues_an_exception_mail()
+        {
+            var browser = await _app.SignedInAsync();
+
+            var response = await browser.Client.GetAsync("/Configuration/CustomerFilter/DeleteMany?ids=abc");
+
+            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.Contains("Wystąpił błąd podczas przetwarzania żądania.", await Browser.TextAsync(response));
+            for (int i = 0; i < 50 && !await QueuedAsync(); i++)
+            {
+                await Task.Delay(100);
+            }
+            Assert.True(await QueuedAsync());
+
+            Task<bool> QueuedAsync() => _app.WithContextAsync(context => context.MailQueues.AnyAsync(x =>
+                x.MailType == Classess.Consts.MailType.Exception && x.Content.Contains("OriginalPath") && x.Content.Contains("FormatException")));
+        }
+
+        private async Task AddUserAsync(string userName, Classess.Consts.UserStatus status, bool activeDirectory)
+        {
+            using var scope = _app.Services.CreateScope();
+            var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+            if (await users.FindByNameAsync(userName) != null)
+            {
+                return;
+            }
+            var context = scope.ServiceProvider.GetRequiredService<Data.ApplicationDbContext>();
+            var group = await context.Groups.SingleAsync(x => x.Name == Group.AdministratorsGroup);
+            var result = await users.CreateAsync(new ApplicationUser { UserName = userName, Email = userName + "@example.pl", GroupId = group.Id, Status = status, ActiveDirectoryLogin = activeDirectory }, "Haslo123");
+            Assert.True(result.Succeeded);
+        }
+    }
+}
