@@ -53,7 +53,7 @@ namespace velveLix.Tests
             Console.SetOut(output);
             try
             {
-                Program.Main(new[] { "encrypt", "tajne hasło" });
+                Program.Main(new[] { "encrypt", "tajne hasło do bazy produktu" });
             }
             finally
             {
@@ -61,8 +61,8 @@ namespace velveLix.Tests
             }
 
             var encrypted = output.ToString().Trim();
-            Assert.NotEqual("tajne hasło", encrypted);
-            Assert.Equal("tajne hasło", encrypted.Decrypt());
+            Assert.NotEqual("tajne hasło do bazy produktu", encrypted);
+            Assert.Equal("tajne hasło do bazy produktu", encrypted.Decrypt());
         }
 
         [Fact]

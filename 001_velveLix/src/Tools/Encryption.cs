@@ -110,9 +110,9 @@ namespace velveLix.Tools
                 using var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 
                 // PKCS7 plaintext is never longer than its ciphertext, so this buffer is large
-                // enough.
+                // enough. A single Read may return only the first blocks, so it reads to the end.
                 var plainTextBytes = new byte[cipherTextBytes.Length];
-                var decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                var decryptedByteCount = cryptoStream.ReadAtLeast(plainTextBytes, plainTextBytes.Length, throwOnEndOfStream: false);
 
                 memoryStream.Close();
                 cryptoStream.Close();
