@@ -78,6 +78,17 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task Sign_out_ends_the_session()
+        {
+            var browser = await _app.SignedInAsync();
+
+            var response = await browser.PostFormAsync("/Identity/Account/Logout?returnUrl=%2F", new Dictionary<string, string>(), tokenFrom: "/");
+
+            Assert.DoesNotContain("signed-in-user", await Browser.TextAsync(response));
+            Assert.Equal(HttpStatusCode.Redirect, (await browser.NoRedirect.GetAsync("/Configuration/User")).StatusCode);
+        }
+
+        [Fact]
         public async Task Anonymous_start_page_offers_sign_in_and_no_screens()
         {
             var page = await _app.Browser().GetPageAsync("/");
