@@ -202,9 +202,10 @@ namespace velveLix.Areas.SD.Services
             // The null check with ?. covers the not-found case, where document is null.
             if (document?.Cechy != null)
             {
-                string json = document.Cechy.DaneToJson();
+                string json = null;
                 try
                 {
+                    json = document.Cechy.DaneToJson();
                     // A bad attribute payload downgrades the result to a warning, with the error
                     // text and the raw JSON shown, instead of failing the whole page.
                     var cechyDokument = JsonConvert.DeserializeObject<CechyDokument>(json);

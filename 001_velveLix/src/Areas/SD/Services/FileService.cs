@@ -70,7 +70,7 @@ namespace velveLix.Areas.SD.Services
                     // The stored contents are found by location together with the file's
                     // in-location id Idwlok.
                     var fileFromDB = await PContext.FileFromDBs.Where(x => x.Idlok == file.Idlok && x.IdplikLokBaza == file.Idwlok).FirstOrDefaultAsync();
-                    if (fileFromDB == null)
+                    if (fileFromDB?.Dane == null)
                         return null;
                     return new DownloadFile { Name = file.Nazwa, Data = fileFromDB.Dane };
                 default:

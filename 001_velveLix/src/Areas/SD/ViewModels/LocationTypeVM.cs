@@ -9,7 +9,7 @@ namespace velveLix.Areas.SD.ViewModels
     public class LocationTypeVM : ItemVM
     {
         public int? Idtlok { get; set; }
-        [Display(Name = "Numer")]
+        [Display(Name = "Nazwa")]
         public string Nazwa { get; set; }
     }
 }
