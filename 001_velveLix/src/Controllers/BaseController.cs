@@ -121,7 +121,9 @@ namespace velveLix.Controllers
                 foreach (var item in vm.ResultVM.MessageItems)
                     this.ModelState.AddModelError(string.Empty, item);
             }
-            else if (vm.ResultVM.Status != ResultVM.StatusEnum.OK)
+            // A result with no status (a list shown after a redirect) keeps the message the
+            // redirect carries.
+            else if (vm.ResultVM.Status != ResultVM.StatusEnum.OK && vm.ResultVM.Status != ResultVM.StatusEnum.None)
                 TempData.Put("result", vm.ResultVM);
         }
 

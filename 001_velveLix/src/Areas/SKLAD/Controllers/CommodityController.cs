@@ -68,7 +68,7 @@ namespace velveLix.Areas.SKLAD.Controllers
         public async Task<FileContentResult> CSV()
         {
             byte[] result = await Service.CSVAsync();
-            return File(result, "text/csv", "WinUCZ_ListaTowarów.csv");
+            return File(result, "text/csv", "WinSKLAD_ListaTowarów.csv");
         }
     }
 }

@@ -67,7 +67,7 @@ namespace velveLix.Areas.SKLAD.Controllers
         public async Task<FileContentResult> CSV()
         {
             byte[] result = await Service.CSVAsync();
-            return File(result, "text/csv", "WinUCZ_ListaSprawEksportowych.csv");
+            return File(result, "text/csv", "WinSKLAD_ListaSprawEksportowych.csv");
         }
     }
 }

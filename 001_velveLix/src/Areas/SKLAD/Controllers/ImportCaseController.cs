@@ -64,7 +64,7 @@ namespace velveLix.Areas.SKLAD.Controllers
         public async Task<FileContentResult> CSV()
         {
             byte[] result = await Service.CSVAsync();
-            return File(result, "text/csv", "WinUCZ_ListaSprawImportowych.csv");
+            return File(result, "text/csv", "WinSKLAD_ListaSprawImportowych.csv");
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using AutoMapper;
+using System.Linq;
 using velveLix.Areas.SKLAD.Models;
 using velveLix.Areas.SKLAD.ViewModels;
 using velveLix.Extensions;
@@ -89,6 +90,25 @@ namespace velveLix.Areas.SKLAD.Profiles
             // that name.
             CreateMap<velveLix.Areas.SKLAD.Models.DataOfDay, velveLix.Areas.SKLAD.ViewModels.DataOfDayVM>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_TOWARU))
+                ;
+
+            // Header of the by-SAD and by-goods screens; their positions and releases are filled in
+            // by ImportCaseService.
+            CreateMap<velveLix.Areas.SKLAD.Models.ImportCase, velveLix.Areas.SKLAD.ViewModels.ImportCaseBySadVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_PREAM_PRZYWOZOWEJ))
+                .ForMember(dest => dest.Pozycje, opt => opt.Ignore())
+                ;
+
+            CreateMap<velveLix.Areas.SKLAD.Models.ImportCase, velveLix.Areas.SKLAD.ViewModels.ImportCaseByCommodityVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_PREAM_PRZYWOZOWEJ))
+                .ForMember(dest => dest.Towary, opt => opt.MapFrom(src => src.TOWARY.OrderBy(x => x.POZYCJA_NA_SADZIE).ThenBy(x => x.ID_TOWARU)))
+                ;
+
+            CreateMap<velveLix.Areas.SKLAD.Models.Commodity, velveLix.Areas.SKLAD.ViewModels.ImportCaseByCommodityPositionVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_TOWARU))
+                .ForMember(dest => dest.Masa_netto_poczatkowa, opt => opt.MapFrom(src => src.MASA_NETTO))
+                .ForMember(dest => dest.NAZWA_TOWARU, opt => opt.MapFrom(src => src.NAZWA_TOWARU_1.JoinWithSeparator(src.NAZWA_TOWARU_2, ", ")))
+                .ForMember(dest => dest.Wydania, opt => opt.Ignore())
                 ;
         }
     }

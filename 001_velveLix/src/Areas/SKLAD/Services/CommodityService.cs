@@ -118,6 +118,7 @@ namespace velveLix.Areas.SKLAD.Services
             var items = PContext.Commodities
                 .Include(x => x.PREAM_PRZYWOZOWA)
                 .ThenInclude(y => y.WLASCICIEL)
+                .Include(x => x.POZWOLENIE)
                 .Where(x => x.ID_TOWARU == PK);
 
             // The same customer filter as the list, so an id outside the filter reads as not found
@@ -154,7 +155,7 @@ namespace velveLix.Areas.SKLAD.Services
             {
                 // Reads the owner through PREAM_PRZYWOZOWA.WLASCICIEL, loaded by the Include in
                 // GetListAsync, so that Include must stay.
-                sb.AppendLine($"{item.ID_TOWARU};{item.SYMBOL};{item.NAZWA_TOWARU};{item.NREWIDZGLOSZENIAUCSP};{item.PREAM_PRZYWOZOWA.WLASCICIEL.SKROT};{(item.ILOSC_POCZATKOWA)};{(item.AKTUALNY_STAN)};{(item.WOLNE)};");
+                sb.AppendLine($"{item.ID_TOWARU};{item.SYMBOL};{item.NAZWA_TOWARU};{item.NREWIDZGLOSZENIAUCSP};{item.PREAM_PRZYWOZOWA?.WLASCICIEL?.SKROT};{(item.ILOSC_POCZATKOWA)};{(item.AKTUALNY_STAN)};{(item.WOLNE)};");
             }
 
             return new UTF8Encoding().GetBytes(sb.ToString());

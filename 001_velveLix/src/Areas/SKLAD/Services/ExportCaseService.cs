@@ -145,7 +145,7 @@ namespace velveLix.Areas.SKLAD.Services
                 query = query.Where(x => x.NR_SPEC_WYWOZOWEJ.ToUpper().Contains(searchNR_SPEC_WYWOZOWEJField.Value.ToUpper()));
 
             if (searchOdbio_SkrotField.HasValue)
-                query = query.Where(x => x.NADAW_SKROT.ToUpper().Contains(searchOdbio_SkrotField.Value.ToUpper()));
+                query = query.Where(x => x.ODBIORCA_SKROT.ToUpper().Contains(searchOdbio_SkrotField.Value.ToUpper()));
  
             if (searchWlasc_SkrotField.HasValue)
                 query = query.Where(x => x.WLASC_SKROT.ToUpper().Contains(searchWlasc_SkrotField.Value.ToUpper()));

@@ -382,5 +382,138 @@ namespace velveLix.Areas.SKLAD.Services
         {
             return vm;
         }
+
+        /// <summary>
+        /// The import case by its key with its goods, under the same customer restriction as the
+        /// card; null when there is none.
+        /// </summary>
+        private async Task<ImportCase> GetWithGoodsAsync(int? id)
+        {
+            int PK = id ?? 0;
+
+            var customerFilter = await _commonService.CustomerFiltersAsync();
+
+            var dbQuery = PContext.ImportCases
+                .Include(y => y.TOWARY)
+                .Where(x => x.ID_PREAM_PRZYWOZOWEJ == PK);
+
+            if (customerFilter.Count > 0)
+                {
+                dbQuery = dbQuery.Where(x => customerFilter.Contains(x.WLASC_SKROT));
+                }
+
+            return await dbQuery.AsNoTracking().FirstOrDefaultAsync();
+        }
+
+        /// <summary>
+        /// The export cases with a PREAM_WYW_TOWARY line on one of the given goods, each with its
+        /// lines and their goods.
+        /// </summary>
+        private async Task<List<ExportCase>> GetExportCasesAsync(List<int> goods)
+        {
+            return await PContext.ExportCases
+                .Include(y => y.TOWARY)
+                .ThenInclude(z => z.TOWAR)
+                .Where(x => x.TOWARY.Any(t => goods.Contains(t.ID_TOWARU.Value)))
+                .OrderBy(x => x.DATA_EWID_ZGLOSZENIA_UC)
+                .AsNoTracking()
+                .ToListAsync();
+        }
+
+        /// <summary>
+        /// The releases drawn from the given goods; ILOSC and MASA_NETTO are those of the lines on
+        /// these goods, so a release drawing on several positions is not counted whole in each.
+        /// </summary>
+        private List<ExportCaseVM> Wydania(List<ExportCase> exportCases, List<int> goods)
+        {
+            var result = new List<ExportCaseVM>();
+            foreach (var ec in exportCases)
+                {
+                var lines = ec.TOWARY.Where(t => t.ID_TOWARU.HasValue && goods.Contains(t.ID_TOWARU.Value)).ToList();
+                if (lines.Count == 0)
+                    {
+                    continue;
+                    }
+                var wydanie = _mapper.Map<ExportCaseVM>(ec);
+                wydanie.ILOSC = lines.Sum(t => t.ILOSC);
+                wydanie.MASA_NETTO = lines.Sum(t => t.MasaNetto);
+                result.Add(wydanie);
+                }
+            return result;
+        }
+
+        /// <summary>
+        /// The goods of one import case grouped by SAD position, with the sums of each position
+        /// and the releases drawn from it.
+        /// </summary>
+        public async Task<ImportCaseBySadVM> GetImportCaseBySADAsync(int? id)
+        {
+            var error = IsError<ImportCaseBySadVM>();
+            if (error != null)
+                {
+                return error;
+                }
+
+            var vm = new ImportCaseBySadVM();
+            var item = await GetWithGoodsAsync(id);
+
+            if (item == null)
+                {
+                vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
+                return vm;
+                }
+
+            _mapper.Map(item, vm);
+            var exportCases = await GetExportCasesAsync(item.TOWARY.Select(x => x.ID_TOWARU).ToList());
+
+            vm.Pozycje = item.TOWARY
+                .GroupBy(x => x.POZYCJA_NA_SADZIE)
+                .OrderBy(g => g.Key)
+                .Select(g => new ImportCaseBySadPositionVM
+                {
+                    Id = g.Key?.ToString(),
+                    POZYCJA_NA_SADZIE = g.Key,
+                    Preferencje_celne = g.Select(x => x.PREFERENCJE_CELNE).FirstOrDefault(x => !string.IsNullOrEmpty(x)),
+                    AKTUALNY_STAN = g.Sum(x => x.AKTUALNY_STAN),
+                    Ilosc_poczatkowa = g.Sum(x => x.ILOSC_POCZATKOWA),
+                    Masa_netto_poczatkowa = g.Sum(x => x.MASA_NETTO),
+                    Wartosc_ogolna_waluta = g.Sum(x => x.WARTOSC_OGOLNA_WALUTA),
+                    Wydania = Wydania(exportCases, g.Select(x => x.ID_TOWARU).ToList()),
+                })
+                .ToList();
+
+            return vm;
+        }
+
+        /// <summary>
+        /// The goods of one import case, one row each, with the releases drawn from each good.
+        /// </summary>
+        public async Task<ImportCaseByCommodityVM> GetImportCaseByCommodityAsync(int? id)
+        {
+            var error = IsError<ImportCaseByCommodityVM>();
+            if (error != null)
+                {
+                return error;
+                }
+
+            var vm = new ImportCaseByCommodityVM();
+            var item = await GetWithGoodsAsync(id);
+
+            if (item == null)
+                {
+                vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
+                return vm;
+                }
+
+            _mapper.Map(item, vm);
+            var exportCases = await GetExportCasesAsync(item.TOWARY.Select(x => x.ID_TOWARU).ToList());
+
+            foreach (var towar in vm.Towary)
+                {
+                towar.Wydania = Wydania(exportCases, new List<int> { int.Parse(towar.Id) });
+                }
+
+            return vm;
+        }
     }
 }
