@@ -135,14 +135,14 @@ namespace velveLix.Areas.MCS.Extensions
 
         /// <summary>
         /// Empty string when there are no statements; otherwise the code of the statement with the
-        /// highest Id.
+        /// highest IDKomunikatu.
         /// </summary>
         public static string KomunikatToTxt(this ShipmentVM shipment)
         {
             string retVal = "";
             if (shipment.Statements != null && shipment.Statements.Count > 0)
             {
-                var last = shipment.Statements.OrderByDescending(x => x.Id).First();
+                var last = shipment.Statements.OrderByDescending(x => x.IDKomunikatu).First();
                 if (last != null)
                 {
                     retVal = last.Kod;

@@ -372,8 +372,8 @@ namespace velveLix.Areas.MCS.Services
         {
             var customerFilter = await _commonService.CustomerFiltersAsync();
 
-            var acceptancesQuery = PContext.Acceptances.Where(a => a.IDTOWARMC == id);
-            var issuesQuery = PContext.Issues.Where(a => a.IDTOWARMC == id);
+            var acceptancesQuery = PContext.Acceptances.Where(a => id != null && a.IDTOWARMC == id);
+            var issuesQuery = PContext.Issues.Where(a => id != null && a.IDTOWARMC == id);
 
             // When a customer filter is set, movements count only if their shipment belongs to a
             // listed client. Otherwise the export contains just the header.

@@ -138,7 +138,7 @@ namespace velveLix.Areas.MCS.ViewModels
     /// </summary>
     public class IncreaseDecreaseVM : ItemVM
     {
-        [System.ComponentModel.DisplayName("Nr dokumentu")]
+        [System.ComponentModel.DisplayName("Typ operacji")]
         public MCSConsts.IncDecType TypOperacji { get; set; }
 
         [System.ComponentModel.DisplayName("Operacja na MO")]
