@@ -121,7 +121,9 @@ namespace velveLix.Controllers
                 foreach (var item in vm.ResultVM.MessageItems)
                     this.ModelState.AddModelError(string.Empty, item);
             }
-            else if (vm.ResultVM.Status != ResultVM.StatusEnum.OK)
+            // A result with nothing to report (None) is not kept, so it cannot hide the message a
+            // redirect brought, such as the "does not exist" of a card sent back to its list.
+            else if (vm.ResultVM.Status != ResultVM.StatusEnum.OK && vm.ResultVM.Status != ResultVM.StatusEnum.None)
                 TempData.Put("result", vm.ResultVM);
         }
 

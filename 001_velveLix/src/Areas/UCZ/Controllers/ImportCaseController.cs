@@ -56,7 +56,7 @@ namespace velveLix.Areas.UCZ.Controllers
         }
 
         /// <summary>
-        /// Here id is a SAD reference, not an import-case key. SetResult is not called, so the
+        /// The goods of import case id by their SAD position. SetResult is not called, so the
         /// status is not passed on for display.
         /// </summary>
         public async Task<IActionResult> ImportCaseBySAD(int? id)
@@ -68,8 +68,8 @@ namespace velveLix.Areas.UCZ.Controllers
         }
 
         /// <summary>
-        /// Here id identifies a commodity and selects the import cases that contain it. A missing
-        /// match redirects to the list.
+        /// The goods of import case id one by one, with their exports. A missing case redirects
+        /// to the list.
         /// </summary>
         public async Task<IActionResult> ImportCaseByCommodity(int? id)
         {

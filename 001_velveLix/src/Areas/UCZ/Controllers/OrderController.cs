@@ -10,14 +10,13 @@ using System.Threading.Tasks;
 namespace velveLix.Areas.UCZ.Controllers
 {
     /// <summary>
-    /// The attribute requires UCZOrderViewRole, while ViewRole below names UCZImportCaseViewRole,
-    /// so the two checks use different roles.
+    /// Every action below, including both CSV exports, requires this role.
     /// </summary>
     [Authorize(Roles = "UCZOrderViewRole")]
     [Area("UCZ")]
     public class OrderController : ProductController<IOrderService>
     {
-        protected override string ViewRole => "UCZImportCaseViewRole";
+        protected override string ViewRole => "UCZOrderViewRole";
         protected override string ViewDetailsRole => ViewRole;
         protected override string ModifyRole => "Unknown";
 

@@ -60,6 +60,7 @@ namespace velveLix.Areas.UCZ.Profiles
             CreateMap<Order, OrderVM>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_ZLECENIA))
                 .ForMember(dest => dest.PREAM_WYWOZOWA, opt => opt.MapFrom(src => src.PREAM_WYWOZOWA))
+                .ForMember(dest => dest.Procedura, opt => opt.MapFrom(src => src.Procedura))
                 ;
             CreateMap<Permission, PermissionVM>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_POZWOLENIA))
@@ -88,6 +89,36 @@ namespace velveLix.Areas.UCZ.Profiles
                 ;
             
             
+            // The goods of an import case for its by-SAD and by-commodity screens; the positions and
+            // the exports of each good are filled by the service.
+            CreateMap<ImportCase, ImportCaseBySadVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_PREAM_PRZYWOZOWEJ))
+                .ForMember(dest => dest.Pozycje, opt => opt.Ignore())
+                ;
+            CreateMap<ImportCase, ImportCaseByCommodityVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_PREAM_PRZYWOZOWEJ))
+                .ForMember(dest => dest.Towary, opt => opt.Ignore())
+                ;
+            CreateMap<Commodity, ImportCaseByCommodityPositionVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_TOWARU))
+                .ForMember(dest => dest.Masa_netto_poczatkowa, opt => opt.MapFrom(src => src.MASA_NETTO))
+                .ForMember(dest => dest.NAZWA_TOWARU, opt => opt.MapFrom(src => src.NAZWA_TOWARU_1.JoinWithSeparator(src.NAZWA_TOWARU_2, ", ")))
+                .ForMember(dest => dest.Wydania, opt => opt.Ignore())
+                ;
+            CreateMap<Commodity, CommodityByExportCaseVM>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_TOWARU))
+                .ForMember(dest => dest.NAZWA_TOWARU, opt => opt.MapFrom(src => src.NAZWA_TOWARU_1.JoinWithSeparator(src.NAZWA_TOWARU_2, ", ")))
+                .ForMember(dest => dest.Wydania, opt => opt.Ignore())
+                ;
+            // An export line shown as its export case, with the quantity and net mass this line
+            // took from the good.
+            CreateMap<ExportCaseCommodity, ExportCaseVM>()
+                .IncludeMembers(src => src.PREAM_WYWOZOWA)
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.ID_PREAM_WYWOZOWEJ))
+                .ForMember(dest => dest.MASA_NETTO, opt => opt.MapFrom(src => src.MasaNetto))
+                .ForMember(dest => dest.TOWARY, opt => opt.Ignore())
+                ;
+
             CreateMap<Settlement, SettlementVM>()
                 .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.IDROZLICZ))
                 .ForMember(dest => dest.RozliczPrzywozy, opt => opt.MapFrom(src => src.RozliczPrzywozy))

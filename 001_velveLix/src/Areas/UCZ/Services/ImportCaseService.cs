@@ -367,5 +367,97 @@ namespace velveLix.Areas.UCZ.Services
 			return vm;
 		}
 
+		/// <summary>
+		/// The import case with its goods, under the same customer restriction as GetAsync; null
+		/// when it does not exist or is hidden.
+		/// </summary>
+		private async Task<ImportCase> FindWithCommoditiesAsync(int? id)
+		{
+			var PK = id.GetValueOrDefault();
+			var customerFilter = await _commonService.CustomerFiltersAsync();
+			var query = PContext.ImportCases.Include(x => x.TOWARY).Where(x => x.ID_PREAM_PRZYWOZOWEJ == PK);
+			if (customerFilter.Count > 0)
+			{
+				query = query.Where(x => customerFilter.Contains(x.WLASC_SKROT));
+			}
+			return await query.AsNoTracking().FirstOrDefaultAsync();
+		}
+
+		/// <summary>
+		/// The export lines (PREAM_WYW_TOWARY) that took goods of the case, with their export case.
+		/// </summary>
+		private async Task<List<ExportCaseCommodity>> ExportsOfAsync(ImportCase importCase)
+		{
+			var ids = importCase.TOWARY.Select(x => x.ID_TOWARU).ToList();
+			return await PContext.ExportCasesCommodities.Include(x => x.PREAM_WYWOZOWA)
+				.Where(x => ids.Contains(x.ID_TOWARU.Value))
+				.OrderBy(x => x.ID_PREAM_WYW_TOWARY)
+				.AsNoTracking().ToListAsync();
+		}
+
+		/// <summary>
+		/// The goods of the import case id grouped by their position on the SAD, each with the
+		/// exports taken from it.
+		/// </summary>
+		public async Task<ImportCaseBySadVM> GetImportCaseBySADAsync(int? id)
+		{
+			ImportCaseBySadVM error = IsError<ImportCaseBySadVM>();
+			if (error != null)
+				return error;
+
+			ImportCaseBySadVM vm = new ImportCaseBySadVM();
+			ImportCase found = await FindWithCommoditiesAsync(id);
+			if (found == null)
+			{
+				vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
+				return vm;
+			}
+
+			_mapper.Map(found, vm);
+			var exports = await ExportsOfAsync(found);
+			vm.Pozycje = found.TOWARY.GroupBy(x => x.POZYCJA_NA_SADZIE).OrderBy(x => x.Key)
+				.Select(g => new ImportCaseBySadPositionVM
+				{
+					Id = g.Key.ToString(),
+					POZYCJA_NA_SADZIE = g.Key,
+					Preferencje_celne = g.First().PREFERENCJE_CELNE,
+					AKTUALNY_STAN = g.Sum(x => x.AKTUALNY_STAN),
+					Ilosc_poczatkowa = g.Sum(x => x.ILOSC_POCZATKOWA),
+					Masa_netto_poczatkowa = g.Sum(x => x.MASA_NETTO),
+					Wartosc_ogolna_waluta = g.Sum(x => x.WARTOSC_OGOLNA_WALUTA),
+					Wydania = _mapper.Map<List<ExportCaseVM>>(exports.Where(e => g.Any(x => x.ID_TOWARU == e.ID_TOWARU))),
+				}).ToList();
+			return vm;
+		}
+
+		/// <summary>
+		/// The goods of the import case id one by one, each with the exports taken from it.
+		/// </summary>
+		public async Task<ImportCaseByCommodityVM> GetImportCaseByCommodityAsync(int? id)
+		{
+			ImportCaseByCommodityVM error = IsError<ImportCaseByCommodityVM>();
+			if (error != null)
+				return error;
+
+			ImportCaseByCommodityVM vm = new ImportCaseByCommodityVM();
+			ImportCase found = await FindWithCommoditiesAsync(id);
+			if (found == null)
+			{
+				vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
+				return vm;
+			}
+
+			_mapper.Map(found, vm);
+			var exports = await ExportsOfAsync(found);
+			vm.Towary = found.TOWARY.OrderBy(x => x.POZYCJA_NA_SADZIE).ThenBy(x => x.ID_TOWARU)
+				.Select(t =>
+				{
+					var position = _mapper.Map<ImportCaseByCommodityPositionVM>(t);
+					position.Wydania = _mapper.Map<List<ExportCaseVM>>(exports.Where(e => e.ID_TOWARU == t.ID_TOWARU));
+					return position;
+				}).ToList();
+			return vm;
+		}
+
     }
 }

@@ -115,17 +115,17 @@ namespace velveLix.Areas.UCZ.Services
             // At least one field, including the main search box, must pass its length check,
             // otherwise no query runs. This keeps an empty form from listing every order.
             bool isSearch =
-                CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, true) ||
-                CheckSearchField(searchDataEwidZglOdField.Value, searchDataEwidZglOdField.SearchMinLength, searchDataEwidZglOdField.SearchMaxLength, true) ||
-                CheckSearchField(searchDataEwidZglDoField.Value, searchDataEwidZglDoField.SearchMinLength, searchDataEwidZglDoField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdNrDodField.Value, searchOrdNrDodField.SearchMinLength, searchOrdNrDodField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdOdbiorcaField.Value, searchOrdOdbiorcaField.SearchMinLength, searchOrdOdbiorcaField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdStatusField.Value, searchOrdStatusField.SearchMinLength, searchOrdStatusField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdNrFakturyZewnField.Value, searchOrdNrFakturyZewnField.SearchMinLength, searchOrdNrFakturyZewnField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdNRZLECENIAField.Value, searchOrdNRZLECENIAField.SearchMinLength, searchOrdNRZLECENIAField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdNrPartiiField.Value, searchOrdNrPartiiField.SearchMinLength, searchOrdNrPartiiField.SearchMaxLength, true) ||
-                CheckSearchField(searchOrdSymbolField.Value, searchOrdSymbolField.SearchMinLength, searchOrdSymbolField.SearchMaxLength, true) ||
-                CheckSearchField(searchPROCEDURAField.Value, searchPROCEDURAField.SearchMinLength, searchPROCEDURAField.SearchMaxLength, true);
+                CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength) ||
+                CheckSearchField(searchDataEwidZglOdField.Value, searchDataEwidZglOdField.SearchMinLength, searchDataEwidZglOdField.SearchMaxLength) ||
+                CheckSearchField(searchDataEwidZglDoField.Value, searchDataEwidZglDoField.SearchMinLength, searchDataEwidZglDoField.SearchMaxLength) ||
+                CheckSearchField(searchOrdNrDodField.Value, searchOrdNrDodField.SearchMinLength, searchOrdNrDodField.SearchMaxLength) ||
+                CheckSearchField(searchOrdOdbiorcaField.Value, searchOrdOdbiorcaField.SearchMinLength, searchOrdOdbiorcaField.SearchMaxLength) ||
+                CheckSearchField(searchOrdStatusField.Value, searchOrdStatusField.SearchMinLength, searchOrdStatusField.SearchMaxLength) ||
+                CheckSearchField(searchOrdNrFakturyZewnField.Value, searchOrdNrFakturyZewnField.SearchMinLength, searchOrdNrFakturyZewnField.SearchMaxLength) ||
+                CheckSearchField(searchOrdNRZLECENIAField.Value, searchOrdNRZLECENIAField.SearchMinLength, searchOrdNRZLECENIAField.SearchMaxLength) ||
+                CheckSearchField(searchOrdNrPartiiField.Value, searchOrdNrPartiiField.SearchMinLength, searchOrdNrPartiiField.SearchMaxLength) ||
+                CheckSearchField(searchOrdSymbolField.Value, searchOrdSymbolField.SearchMinLength, searchOrdSymbolField.SearchMaxLength) ||
+                CheckSearchField(searchPROCEDURAField.Value, searchPROCEDURAField.SearchMinLength, searchPROCEDURAField.SearchMaxLength);
 
             if (!isSearch)
             {
@@ -327,7 +327,7 @@ namespace velveLix.Areas.UCZ.Services
                     // Both date format strings are read once from the view model's attributes and
                     // reused for every row.
                     if (formatMailDate.Equals(""))
-                        formatMailDate = GetDataFormatString(avm.GetType(), "NR_EWID_ZGLOSZENIA_UC");
+                        formatMailDate = GetDataFormatString(avm.GetType(), "DATA_EWID_ZGLOSZENIA_UC");
                     if (formatDHLDate.Equals(""))
                         formatDHLDate = GetDataFormatString(avm.GetType(), "Data_Potw_Wyw");
                 }

@@ -67,9 +67,9 @@ namespace velveLix.Areas.UCZ.Services
             // A search runs only if the main field, the document number or the registration number
             // passes its length check; a date range alone never counts as a search and ends with
             // the message below.
-            var isSearch = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, true)
-                || CheckSearchField(searchRozlNrDokField.Value, searchRozlNrDokField.SearchMinLength, searchRozlNrDokField.SearchMaxLength, true)
-                || CheckSearchField(searchRozlNrEwidObjField.Value, searchRozlNrEwidObjField.SearchMinLength, searchRozlNrEwidObjField.SearchMaxLength, true);
+            var isSearch = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength)
+                || CheckSearchField(searchRozlNrDokField.Value, searchRozlNrDokField.SearchMinLength, searchRozlNrDokField.SearchMaxLength)
+                || CheckSearchField(searchRozlNrEwidObjField.Value, searchRozlNrEwidObjField.SearchMinLength, searchRozlNrEwidObjField.SearchMaxLength);
 
             // Brak symbolu wyszukiwania
             if (!isSearch)

@@ -207,7 +207,7 @@ namespace velveLix.Areas.UCZ.ViewModels
                 // division by zero happens.
                 if (ile != 0)
                 {
-                    return ((AKTUALNY_STAN ?? 0) / ile);
+                    return (AKTUALNY_STAN ?? 0) / (ILOSC_POCZATKOWA ?? 0) * razem;
                 }
                 else
                 {

@@ -160,7 +160,7 @@ namespace velveLix.Areas.UCZ.ViewModels
                 // Guards the division below: a missing or zero initial quantity, or a zero amount
                 // sum, returns 0 instead of dividing by zero.
                 var b = ILOSC_POCZATKOWA.GetValueOrDefault() * a;
-                return b != 0 ? AKTUALNY_STAN.GetValueOrDefault() / b : 0;
+                return b != 0 ? AKTUALNY_STAN.GetValueOrDefault() / ILOSC_POCZATKOWA.GetValueOrDefault() * a : 0;
             }
         }
 
