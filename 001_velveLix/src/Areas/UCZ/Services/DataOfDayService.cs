@@ -183,6 +183,8 @@ namespace velveLix.Areas.UCZ.Services
                             SYMBOL = g.First().Towar.SYMBOL,
                             NAZWA_TOWARU_1 = g.First().Towar.NAZWA_TOWARU_1,
                             NAZWA_TOWARU_2 = g.First().Towar.NAZWA_TOWARU_2,
+                            // Kept only so that a sort by the owner chosen before grouping still works.
+                            PREAM_PRZYWOZOWA = g.First().Towar.PREAM_PRZYWOZOWA,
                             WARTOSC_OGOLNA_WALUTA = g.Sum(x => x.Towar.WARTOSC_OGOLNA_WALUTA),
                         },
                         ILOSC_POCZ = g.Sum(x => x.ILOSC_POCZ),
