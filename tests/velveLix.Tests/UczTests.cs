@@ -4,6 +4,11 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Identity;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using velveLix.Areas.Configuration.Models;
+using velveLix.Data;
 using Xunit;
 
 namespace velveLix.Tests
@@ -202,6 +207,27 @@ namespace velveLix.Tests
             Assert.Equal("200;EXP/1;S-100;Śruba;73181590;DE;40;szt;400;20;22;P1;;;;;;;;;;;;", products[1]);
             Assert.Equal(";;;;;;;;;;;;;S-100;Śruba;73181590;FV/P/1;DE;40;400;szt;;P1;", products[2]);
             Assert.Equal(products.Take(1), await CsvAsync(browser, "/UCZ/Order/CSVProdukty/999"));
+        }
+
+        [Fact]
+        public async Task A_user_with_only_the_closings_role_may_open_the_closing_cards()
+        {
+            await SignedInAsync();
+            using (var scope = _app.Services.CreateScope())
+            {
+                var context = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>();
+                var group = new Areas.Configuration.Models.Group { Name = "UCZ zamknięcia" };
+                context.Groups.Add(group);
+                context.Add(new GroupDatabaseConnection { Group = group, DatabaseConnection = await context.DatabaseConnections.SingleAsync(x => x.Identifier == "UCZ1") });
+                await context.SaveChangesAsync();
+                var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+                var user = new ApplicationUser { UserName = "ucz-zamkniecia", Email = "ucz-zamkniecia@example.test", GroupId = group.Id };
+                Assert.True((await users.CreateAsync(user, "Zamk12#a")).Succeeded);
+                Assert.True((await users.AddToRoleAsync(user, "UCZOrderViewRole")).Succeeded);
+            }
+            var browser = await _app.SignedInAsync("ucz-zamkniecia", "Zamk12#a");
+
+            Assert.StartsWith("1 Podgląd 100 Z/1", Assert.Single(Rows(await browser.GetPageAsync(Url("/UCZ/Order?SearchOrdNRZLECENIA=Z/1")))));
         }
 
         [Fact]
