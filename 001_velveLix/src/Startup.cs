@@ -5,6 +5,7 @@ using velveLix.Areas.Configuration.Services;
 using velveLix.Classess;
 using velveLix.Data;
 using velveLix.Extensions;
+using velveLix.Job;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Identity;
@@ -94,6 +95,10 @@ namespace velveLix
             // Falls back to 20 minutes when the settings cannot be bound.
             int sessionTimeoutMinutes = appSettings?.SessionTimeoutMinutes.InRange(1, 43200, 20) ?? 20; // 1 min - 30 days
             services.ConfigureApplicationCookie(options => options.ExpireTimeSpan = TimeSpan.FromMinutes(sessionTimeoutMinutes));
+
+            // Background jobs: the licence check and the sending of queued mails.
+            services.AddHostedService<NetGuardJob>();
+            services.AddHostedService<MailSenderJob>();
         }
 
         public void Configure(IApplicationBuilder app, IWebHostEnvironment env, ApplicationDbContext context, ISeedService seedService)

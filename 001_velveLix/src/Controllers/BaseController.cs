@@ -121,7 +121,8 @@ namespace velveLix.Controllers
                 foreach (var item in vm.ResultVM.MessageItems)
                     this.ModelState.AddModelError(string.Empty, item);
             }
-            else if (vm.ResultVM.Status != ResultVM.StatusEnum.OK)
+            // None (nothing happened yet) must not replace a result that a redirect brought here.
+            else if (vm.ResultVM.Status != ResultVM.StatusEnum.OK && vm.ResultVM.Status != ResultVM.StatusEnum.None)
                 TempData.Put("result", vm.ResultVM);
         }
 

@@ -60,7 +60,7 @@ namespace velveLix.Areas.Configuration.Classess
         }
         public override IdentityError InvalidRoleName(string role)
         {
-            return new IdentityError { Code = nameof(InvalidRoleName), Description = $"Nazwa roli '{role}' już niepoprawna." };
+            return new IdentityError { Code = nameof(InvalidRoleName), Description = $"Nazwa roli '{role}' jest niepoprawna." };
         }
         public override IdentityError DuplicateRoleName(string role)
         {

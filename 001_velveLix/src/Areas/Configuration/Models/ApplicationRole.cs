@@ -106,7 +106,7 @@ namespace velveLix.Areas.Configuration.Models
         /// <summary>
         /// Builds a new list of role definitions on each call. The base IdentityRole constructor
         /// gives each instance a new random Id, so match the result against stored roles by Name,
-        /// never by Id. The NetGuard, Akcyza, Sent and UnknownRole names are not in this list.
+        /// never by Id. The Akcyza, Sent and UnknownRole names are not in this list.
         /// </summary>
         public static IList<ApplicationRole> GetRoles()
         {
@@ -143,6 +143,8 @@ namespace velveLix.Areas.Configuration.Models
             result.Add(new ApplicationRole { Name = DatabaseConnectionModifyRole, Section = SectionConfiguration, Description = "Modyfikacja baz danych" });
             result.Add(new ApplicationRole { Name = MailAddressViewRole, Section = SectionConfiguration, Description = "Podgląd adresów e-mail" });
             result.Add(new ApplicationRole { Name = MailAddressModifyRole, Section = SectionConfiguration, Description = "Modyfikacja adresów e-mail" });
+            result.Add(new ApplicationRole { Name = NetGuardViewRole, Section = SectionConfiguration, Description = "Podgląd statusu licencji" });
+            result.Add(new ApplicationRole { Name = NetGuardModifyRole, Section = SectionConfiguration, Description = "Rejestracja licencji" });
             return result;
         }
     }

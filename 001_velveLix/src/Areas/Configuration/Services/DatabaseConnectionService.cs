@@ -133,11 +133,22 @@ namespace velveLix.Areas.Configuration.Services
                 if (ID == 0)
                 {
                     var dbRow = _mapper.Map<DatabaseConnection>(vm);
+                    // Stored encrypted, as on edit; every reader decrypts it.
+                    dbRow.Password = Encryption.Encrypt(vm.Password);
                     // Windows authentication applies only to SQL Server; other providers store
                     // null instead of false.
                     if(dbRow.DatabaseProvider != DatabaseProvider.SQLServer)
                     {
                         dbRow.WindowsAuth = null;
+                    }
+                    // For the web API provider the URL is stored in Name, as on edit.
+                    if (vm.DatabaseProvider == DatabaseProvider.SelteroAPI)
+                    {
+                        dbRow.Name = vm.Url;
+                        dbRow.Username = null;
+                        dbRow.Password = null;
+                        dbRow.Server = "";
+                        dbRow.ExtraProperties = null;
                     }
                     await Context.DatabaseConnections.AddAsync(dbRow);
                 }

@@ -113,9 +113,8 @@ namespace velveLix.Areas.Configuration.Services
                     var setGroupRolesResult = await _userGroupService.SetGroupRolesAsync(group, roleNames);
                     if (!setGroupRolesResult) throw new Exception("Wystąpił błąd podczas przypisywania uprawnień do grupy.");
 
-                    // The null-conditional lets a new group be saved when the form posted no
-                    // connection list, and a null list is then passed on. The edit branch has no
-                    // such guard.
+                    // The null-conditional lets a group be saved when the form posted no
+                    // connection list, and a null list is then passed on.
                     var databaseConections = vm.GroupDatabaseConnections?.Where(m => m.Checked).Select(m => m.Id).ToList();
                     var setGroupDatabaseConnectionsResult = await _userGroupService.SetGroupDatabaseConnectionsAsync(group, databaseConections);
                     if (!setGroupDatabaseConnectionsResult) throw new Exception("Wystąpił błąd podczas przypisywania baz danych do grupy.");
@@ -139,7 +138,7 @@ namespace velveLix.Areas.Configuration.Services
                     var setGroupRolesResult = await _userGroupService.SetGroupRolesAsync(group, roleNames);
                     if (!setGroupRolesResult) throw new Exception("Wystąpił błąd podczas przypisywania uprawnień do grupy.");
 
-                    var databaseConections = vm.GroupDatabaseConnections.Where(m => m.Checked).Select(m => m.Id).ToList();
+                    var databaseConections = vm.GroupDatabaseConnections?.Where(m => m.Checked).Select(m => m.Id).ToList();
                     var setGroupDatabaseConnectionsResult = await _userGroupService.SetGroupDatabaseConnectionsAsync(group, databaseConections);
                     if (!setGroupDatabaseConnectionsResult) throw new Exception("Wystąpił błąd podczas przypisywania baz danych do grupy.");
 
@@ -236,7 +235,11 @@ namespace velveLix.Areas.Configuration.Services
             {
                 var groupDatabaseConnection = vm.GroupDatabaseConnections.FirstOrDefault(m => m.Id == databaseConnection.Id);
                 if (groupDatabaseConnection == null)
-                    vm.GroupDatabaseConnections.Add(new GroupDatabaseConnectionVM() { Id = databaseConnection.Id, Identifier = databaseConnection.Identifier, Server = databaseConnection.Server, Name = databaseConnection.Name });
+                    vm.GroupDatabaseConnections.Add(groupDatabaseConnection = new GroupDatabaseConnectionVM() { Id = databaseConnection.Id });
+                // A posted entry binds only Id and Checked, so its labels are set here.
+                groupDatabaseConnection.Identifier = databaseConnection.Identifier;
+                groupDatabaseConnection.Server = databaseConnection.Server;
+                groupDatabaseConnection.Name = databaseConnection.Name;
             }
             vm.GroupDatabaseConnections = vm.GroupDatabaseConnections.OrderBy(m => m.Identifier).ToList();
 

@@ -39,7 +39,7 @@ namespace velveLix.Areas.Configuration.Services
             Fields.SearchTitle = "E-Mail";
             Fields.ShowAdvancedSearch = true;
             Fields.AddAdvancedSearch(searchExceptionsNotify, "Powiadamiaj o błędach", CustomFieldTypes.Int, 0, 50);
-            Fields.AddAdvancedSearch(searchNetGuardNotify, "Powiadamian o NetGuard", CustomFieldTypes.Int, 0, 50);
+            Fields.AddAdvancedSearch(searchNetGuardNotify, "Powiadamiaj o NetGuard", CustomFieldTypes.Int, 0, 50);
         }
         public override void WriteFields(Microsoft.AspNetCore.Http.HttpResponse response)
         {
