@@ -30,6 +30,11 @@ namespace velveLix.Tests
         public string DatabaseName { get; } = "velvelix_test_" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>
+        /// A free port on 127.0.0.1 for the SMTP sink that the mail tests start (ConfigurationTests).
+        /// </summary>
+        public static int SmtpPort { get; } = FreePort();
+
+        /// <summary>
         /// Settings laid over appsettings.json; a test class may add its own before the first client.
         /// </summary>
         public Dictionary<string, string> Settings { get; } = new Dictionary<string, string>();
@@ -40,6 +45,8 @@ namespace velveLix.Tests
             builder.ConfigureAppConfiguration((context, config) =>
             {
                 Settings["ConnectionStrings:DefaultConnection"] = $"Server=localhost;Database={DatabaseName};User Id=postgres;Password={PgPassword.Encrypt()}";
+                Settings["SmtpServer:Server"] = "127.0.0.1";
+                Settings["SmtpServer:Port"] = SmtpPort.ToString();
                 config.AddInMemoryCollection(Settings);
             });
             // The test server leaves the client address empty; the error page reads it.
@@ -117,6 +124,15 @@ namespace velveLix.Tests
                 await context.SaveChangesAsync();
                 return connection;
             });
+        }
+
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         private class RemoteAddressFilter : IStartupFilter

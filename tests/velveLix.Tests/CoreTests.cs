@@ -162,6 +162,7 @@ namespace velveLix.Tests
         public async Task An_exception_shows_the_error_page_and_queues_an_exception_mail()
         {
             var browser = await _app.SignedInAsync();
+            var mailFolder = await ConfigurationTests.MailSinkAsync(_app);
 
             var response = await browser.Client.GetAsync("/Configuration/CustomerFilter/DeleteMany?ids=abc");
 
@@ -171,7 +172,8 @@ namespace velveLix.Tests
             {
                 await Task.Delay(100);
             }
-            Assert.True(await QueuedAsync());
+            // The mail job may have sent the queued mail already: then the SMTP sink has it.
+            Assert.True(await QueuedAsync() || await ConfigurationTests.ReceivedAsync(mailFolder, "CustomerFilterController.DeleteMany") != null);
 
             Task<bool> QueuedAsync() => _app.WithContextAsync(context => context.MailQueues.AnyAsync(x =>
                 x.MailType == Classess.Consts.MailType.Exception && x.Content.Contains("OriginalPath") && x.Content.Contains("FormatException")));

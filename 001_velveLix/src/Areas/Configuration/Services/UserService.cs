@@ -87,14 +87,15 @@ namespace velveLix.Areas.Configuration.Services
                 items = items.Where(x => x.Name.ToUpper().Contains(Fields.Search.ToUpper()));
             }
 
+            // Each filter keeps its own field: the query reads them only when it runs.
             //Search
-            var customField = Fields.GetCustomField(searchUserName);
-            if (customField.HasValue)
+            var userNameField = Fields.GetCustomField(searchUserName);
+            if (userNameField.HasValue)
             {
-                items = items.Where(x => x.UserName.ToUpper().Contains(customField.Value.ToUpper()));
+                items = items.Where(x => x.UserName.ToUpper().Contains(userNameField.Value.ToUpper()));
             }
             //Search
-            customField = Fields.GetCustomField(searchGroupId);
+            var customField = Fields.GetCustomField(searchGroupId);
             if (customField.HasValue)
             {
                 // Contains rather than equality, so an id fragment also matches; the combo box
@@ -102,19 +103,19 @@ namespace velveLix.Areas.Configuration.Services
                 items = items.Where(x => x.GroupId.Contains(customField.Value));
             }
             //Search
-            customField = Fields.GetCustomField(searchStatus);
-            if (customField.HasValue)
+            var statusField = Fields.GetCustomField(searchStatus);
+            if (statusField.HasValue)
             {
                 // The status filter compares the enum's int value with the number the combo box
                 // sent.
-                items = items.Where(x => (int)x.Status == customField.ValueAsInt);
+                items = items.Where(x => (int)x.Status == statusField.ValueAsInt);
             }
             //Search
-            customField = Fields.GetCustomField(searchActiveDirectoryLogin);
-            if (customField.HasValue)
+            var activeDirectoryLoginField = Fields.GetCustomField(searchActiveDirectoryLogin);
+            if (activeDirectoryLoginField.HasValue)
             {
                 // The combo box values "0" and "1" become false and true through ValueAsBool.
-                items = items.Where(x => x.ActiveDirectoryLogin == customField.ValueAsBool);
+                items = items.Where(x => x.ActiveDirectoryLogin == activeDirectoryLoginField.ValueAsBool);
             }
 
             // With isExport set, paging is presumably bypassed so the CSV gets every matching row.
