@@ -240,6 +240,34 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task Customer_filters_of_the_users_group_restrict_the_product_lists()
+        {
+            var groupId = await AddGroupAsync("cfg-Zleceniodawca ABC", ApplicationRole.UCZImportCaseViewRole);
+            await _app.WithContextAsync(async context =>
+            {
+                var connection = new DatabaseConnection
+                {
+                    Identifier = "CFGUCZ", Server = "localhost", Name = "velvelix_ucz", Username = "postgres", Password = AppFixture.PgPassword.Encrypt(),
+                    CommandTimeOut = 30, DatabaseProvider = Consts.DatabaseProvider.SQLServer, UseForWinUCZ = true,
+                };
+                context.Add(new GroupDatabaseConnection { GroupId = groupId, DatabaseConnection = connection });
+                context.CustomerFilters.Add(new CustomerFilter { Name = "ABC Sp. z o.o.", GroupId = groupId });
+                return await context.SaveChangesAsync();
+            });
+            var userId = await AddUserAsync("cfg-abc", "Zleceniodawca ABC", groupId);
+            using (var scope = _app.Services.CreateScope())
+            {
+                var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+                await users.AddToRoleAsync(await users.FindByIdAsync(userId), ApplicationRole.UCZImportCaseViewRole);
+            }
+
+            var page = await (await _app.SignedInAsync("cfg-abc", "Haslo123")).GetPageAsync("/UCZ/ImportCase?PageSize=100");
+
+            Assert.Contains("IMP/1", page);
+            Assert.DoesNotContain("IMP/3", page);
+        }
+
+        [Fact]
         public async Task Licence_job_runs_from_the_start_and_the_licence_screens_show_the_refusal()
         {
             var cache = _app.Services.GetRequiredService<IMemoryCache>();
