@@ -23,5 +23,5 @@ for sql in "${sqls[@]}"; do
     [ -e "$sql" ] || continue
     db="velvelix_$(basename "$sql" .sql)"
     su postgres -c "psql -q -c 'DROP DATABASE IF EXISTS \"$db\" WITH (FORCE)' -c 'CREATE DATABASE \"$db\"'"
-    su postgres -c "psql -v ON_ERROR_STOP=1 -q -d \"$db\" -f -" < "$sql"
+    su postgres -c "psql -v ON_ERROR_STOP=1 -q -o /dev/null -d \"$db\" -f -" < "$sql"
 done
