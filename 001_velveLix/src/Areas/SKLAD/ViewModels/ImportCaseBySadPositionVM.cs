@@ -1,5 +1,6 @@
 using velveLix.Areas.SKLAD.Extensions;
 using velveLix.Areas.SKLAD.Models;
+using velveLix.Job;
 using velveLix.ViewModels;
 using System;
 using System.Collections.Generic;
