@@ -100,13 +100,19 @@ namespace velveLix.Tests
 
         /// <summary>
         /// A product database connection (password encrypted, as the program stores it), granted to
-        /// the administrators' group; useFor sets its UseFor* flags.
+        /// the administrators' group; useFor sets its UseFor* flags. Added once: a later call with the
+        /// same identifier returns the stored connection.
         /// </summary>
         public async Task<DatabaseConnection> AddConnectionAsync(string identifier, string database, Action<DatabaseConnection> useFor,
             DatabaseProvider provider = DatabaseProvider.SQLServer, string password = null)
         {
             return await WithContextAsync(async context =>
             {
+                var stored = await context.DatabaseConnections.FirstOrDefaultAsync(x => x.Identifier == identifier);
+                if (stored != null)
+                {
+                    return stored;
+                }
                 var connection = new DatabaseConnection
                 {
                     Identifier = identifier,

@@ -15,8 +15,6 @@ namespace velveLix.Tests
     [Collection("app")]
     public class McsSecBfTests
     {
-        private static readonly object Gate = new object();
-        private static Task _connections;
         private readonly AppFixture _app;
 
         public McsSecBfTests(AppFixture app)
@@ -26,21 +24,12 @@ namespace velveLix.Tests
 
         private async Task<Browser> SignedInAsync()
         {
-            lock (Gate)
-            {
-                _connections ??= AddConnectionsAsync();
-            }
-            await _connections;
-            return await _app.SignedInAsync();
-        }
-
-        private async Task AddConnectionsAsync()
-        {
             await _app.AddConnectionAsync("MCS-A", "velvelix_mcs", c => c.UseForMCS = true);
             await _app.AddConnectionAsync("MCS-B", "velvelix_mcs2", c => c.UseForMCS = true);
             await _app.AddConnectionAsync("SEC-A", "velvelix_sec", c => c.UseForSEC = true);
             await _app.AddConnectionAsync("BF-A", "velvelix_bf", c => c.UseForBF = true);
             await _app.AddConnectionAsync("BF-B", "velvelix_bf", c => c.UseForBF = true, DatabaseProvider.Firebird);
+            return await _app.SignedInAsync();
         }
 
         private static string[] Lines(string text) => text.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(x => x.TrimEnd('\r')).ToArray();

@@ -11,22 +11,16 @@ namespace velveLix.Tests
     [Collection("app")]
     public class SkladTests
     {
-        private static readonly object Lock = new object();
-        private static Task _connection;
         private readonly AppFixture _app;
 
         public SkladTests(AppFixture app)
         {
             _app = app;
-            lock (Lock)
-            {
-                _connection ??= app.AddConnectionAsync("SKLAD1", "velvelix_sklad", c => c.UseForWinSKLAD = true);
-            }
         }
 
         private async Task<Browser> SignedInAsync()
         {
-            await _connection;
+            await _app.AddConnectionAsync("SKLAD1", "velvelix_sklad", c => c.UseForWinSKLAD = true);
             return await _app.SignedInAsync();
         }
 

@@ -19,8 +19,6 @@ namespace velveLix.Tests
     [Collection("app")]
     public class UczTests
     {
-        private static readonly object Lock = new object();
-        private static Task _connections;
         private readonly AppFixture _app;
 
         public UczTests(AppFixture app)
@@ -29,20 +27,13 @@ namespace velveLix.Tests
         }
 
         /// <summary>
-        /// Signed in, with the UCZ connections added once: UCZ1 to the sample database and UCZZLE
-        /// to the same database with a wrong password.
+        /// Signed in, with the UCZ connections: UCZ1 to the sample database and UCZZLE to the same
+        /// database with a wrong password.
         /// </summary>
         private async Task<Browser> SignedInAsync()
         {
-            lock (Lock)
-            {
-                _connections ??= Task.Run(async () =>
-                {
-                    await _app.AddConnectionAsync("UCZ1", "velvelix_ucz", c => c.UseForWinUCZ = true);
-                    await _app.AddConnectionAsync("UCZZLE", "velvelix_ucz", c => c.UseForWinUCZ = true, password: "zle-haslo");
-                });
-            }
-            await _connections;
+            await _app.AddConnectionAsync("UCZ1", "velvelix_ucz", c => c.UseForWinUCZ = true);
+            await _app.AddConnectionAsync("UCZZLE", "velvelix_ucz", c => c.UseForWinUCZ = true, password: "zle-haslo");
             return await _app.SignedInAsync();
         }
 
