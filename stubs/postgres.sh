@@ -15,13 +15,19 @@ for i in $(seq 1 30); do
 done
 
 
-su postgres -c "psql -v ON_ERROR_STOP=1 -q -c \"ALTER USER postgres PASSWORD '$password'\""
+# The password and the database names reach the SQL as psql variables.
+runuser -u postgres -- psql -v ON_ERROR_STOP=1 -q -v pw="$password" <<'SQL'
+ALTER USER postgres PASSWORD :'pw';
+SQL
 
 # With names as arguments (ucz sklad ...) only those products are loaded.
 if [ $# -gt 0 ]; then sqls=(); for name in "$@"; do sqls+=("$here/products/$name.sql"); done; else sqls=("$here"/products/*.sql); fi
 for sql in "${sqls[@]}"; do
     [ -e "$sql" ] || continue
     db="velvelix_$(basename "$sql" .sql)"
-    su postgres -c "psql -q -c 'DROP DATABASE IF EXISTS \"$db\" WITH (FORCE)' -c 'CREATE DATABASE \"$db\"'"
-    su postgres -c "psql -v ON_ERROR_STOP=1 -q -o /dev/null -d \"$db\" -f -" < "$sql"
+    runuser -u postgres -- psql -v ON_ERROR_STOP=1 -q -v db="$db" <<'SQL'
+DROP DATABASE IF EXISTS :"db" WITH (FORCE);
+CREATE DATABASE :"db";
+SQL
+    runuser -u postgres -- psql -v ON_ERROR_STOP=1 -q -o /dev/null -d "$db" -f - < "$sql"
 done

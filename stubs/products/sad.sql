@@ -71,9 +71,9 @@ CREATE INDEX "IX_ZESTAWYSADU_IDMSADUE" ON "ZESTAWYSADU" ("IDMSADUE");
 INSERT INTO "SADUE" ("IDSADUE", "TYPSADU", "PODTYPSADU", "PROCEDURA", "RODZAJSADU", "ILEPOZYCJI", "ILEFAKTUR", "DATASADU", "DATAZGLOSZENIA",
     "NADAWCA", "ODBIORCA", "ZGLASZAJACY", "ZLECENIODAWCASKROT", "OGOLNAWARTOSC", "WALUTASADU", "SUMACLA", "SUMAVAT", "MASABRUTTO", "MASANETTO",
     "UCZGLOSZENIA", "WARDOSTAWY", "KRAJPOCHODZENIA", "ZABLOKOWANY", "DANE") VALUES
-(1, 'IM', 'A', '4000', 0, 1, 1, '2024-05-02', '2024-05-02 09:30', 'ACME GmbH', 'Firma Sp. z o.o.', 'Agencja Celna', 'FIRMA', 1000, 'EUR',
+(1, 'IM', 'A', '4000', 0, 1, 1, '2024-05-02', '2024-05-02 09:30', 'ACME GmbH', 'Firma Sp. z o.o.', 'Agencja Celna', 'FIR', 1000, 'EUR',
     27, 235.29, 12.5, 10, 'PL361010', 'EXW', 'DE', false, E'object TSADUE\r\nobject P1Kontekst\r\nDekl1=''IM''\r\nDekl2=''A''\r\nUCZgloszenia=''PL361010''\r\nNieZawieraDualUse=''T''\r\nend\r\nobject P20WarDostawy\r\nKod=''EXW''\r\nMiejsce=''Berlin''\r\nKodMiejsca=''DE''\r\nend\r\nobject P22KursyWalut\r\nobject\r\nWaluta=''EUR''\r\nKurs=''4.3210''\r\nMnoznik=1\r\nend\r\nobject\r\nWaluta=''USD''\r\nKurs=''3.9876''\r\nMnoznik=1\r\nend\r\nend\r\nobject P54MiejsceData\r\nMiejsce=''Warszawa''\r\nData=''2024-05-02''\r\nNazwiskoImie=''Jan Kowalski''\r\nStanowisko=''Agent celny''\r\nTelefon=''221234567''\r\nend\r\nobject PozycjeSADu\r\nobject\r\nP35MasaBrutto=''12.5''\r\nP38MasaNetto=''10.0''\r\nP42WartoscPozycji=''1000.00''\r\nobject P31ZnakiINumery\r\nOpisTowaru=''Kable elektryczne''\r\nend\r\nobject P33KodTowaru\r\nKodCN=''85444290''\r\nend\r\nend\r\nend\r\nobject DokumPowiazane\r\nobject ListaWiazanSkladDok\r\nobject\r\nTyp=''Faktura''\r\nNumer=''FV/2024/001''\r\nIloscZal=1\r\nUzytkownik=''admin''\r\nDataCzasDodania=''2024-05-02 10:00''\r\nKodPowiazania=1\r\nend\r\nend\r\nend\r\nend'),
-(2, 'EX', 'A', '1000', 2, 1, 1, '2024-06-10', '2024-06-10 14:00', 'Firma Sp. z o.o.', 'Buyer Ltd', 'Agencja Celna', 'FIRMA', 500, 'USD',
+(2, 'EX', 'A', '1000', 2, 1, 1, '2024-06-10', '2024-06-10 14:00', 'Firma Sp. z o.o.', 'Buyer Ltd', 'Agencja Celna', 'FIR', 500, 'USD',
     NULL, NULL, 5, 4, 'PL361010', 'FCA Warszawa', 'PL', false, NULL);
 
 INSERT INTO "ZESTAWYSADU" ("IDZESTAWU", "IDMSADUE", "CELINANRSADU", "CELINAOGL", "MRNAIS", "MRNECS", "CZYZWOLNIONY", "STATUSECS") VALUES

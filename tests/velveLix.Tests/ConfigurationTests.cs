@@ -85,6 +85,9 @@ namespace velveLix.Tests
 
             var url = "/Configuration/User/ChangePassword/" + id;
             var fields = Fields(await browser.GetPageAsync(url));
+            fields["Password"] = fields["ConfirmPassword"] = "abc";
+            // Each policy message once: in the card's error summary, not again in the layout's banner.
+            Assert.Single(Regex.Matches(await PostAsync(browser, url, fields), "Hasło musi składać się z co najmniej 8 znaków."));
             fields["Password"] = fields["ConfirmPassword"] = "Nowe1234";
             Assert.Equal(HttpStatusCode.Redirect, (await browser.PostFormAsync(url, fields, follow: false)).StatusCode);
             await _app.SignedInAsync("cfg-usuwany", "Nowe1234");
@@ -299,6 +302,7 @@ namespace velveLix.Tests
 
             var response = await browser.Client.GetAsync("/Configuration/MailAddress/DeleteMany?ids=cfgmail1");
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
+            Assert.Contains("Wystąpił błąd podczas przetwarzania żądania.", await Browser.TextAsync(response));
 
             var mail = await ReceivedAsync(folder, "The input string 'cfgmail1'");
             Assert.NotNull(mail);

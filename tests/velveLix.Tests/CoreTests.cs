@@ -93,7 +93,7 @@ namespace velveLix.Tests
         {
             var page = await _app.Browser().GetPageAsync("/");
 
-            Assert.Contains("/Identity/Account/Login", page);
+            Assert.Contains("<p>Aby korzystać z programu, <a href=\"/Identity/Account/Login\">zaloguj się</a>.</p>", page);
             Assert.DoesNotContain("/Configuration/User", page);
         }
 
@@ -167,27 +167,6 @@ namespace velveLix.Tests
             response = await browser.PostFormAsync("/Identity/Account/ForgotPassword", new Dictionary<string, string> { ["Email"] = "a@b.pl" }, follow: false);
             Assert.Equal("/Start/Home/StatusCodePage?code=400", response.Headers.Location.OriginalString);
             Assert.Contains("Hasło ustawia administrator", await browser.GetPageAsync("/Identity/Account/ForgotPassword"));
-        }
-
-        [Fact]
-        public async Task An_exception_shows_the_error_page_and_queues_an_exception_mail()
-        {
-            var browser = await _app.SignedInAsync();
-            var mailFolder = await ConfigurationTests.MailSinkAsync(_app);
-
-            var response = await browser.Client.GetAsync("/Configuration/CustomerFilter/DeleteMany?ids=abc");
-
-            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
-            Assert.Contains("Wystąpił błąd podczas przetwarzania żądania.", await Browser.TextAsync(response));
-            for (int i = 0; i < 50 && !await QueuedAsync(); i++)
-            {
-                await Task.Delay(100);
-            }
-            // The mail job may have sent the queued mail already: then the SMTP sink has it.
-            Assert.True(await QueuedAsync() || await ConfigurationTests.ReceivedAsync(mailFolder, "CustomerFilterController.DeleteMany") != null);
-
-            Task<bool> QueuedAsync() => _app.WithContextAsync(context => context.MailQueues.AnyAsync(x =>
-                x.MailType == Classess.Consts.MailType.Exception && x.Content.Contains("OriginalPath") && x.Content.Contains("FormatException")));
         }
 
         private async Task AddUserAsync(string userName, Classess.Consts.UserStatus status, bool activeDirectory)

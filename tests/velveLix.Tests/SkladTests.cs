@@ -191,6 +191,8 @@ namespace velveLix.Tests
 
             Assert.Contains("Wiersze 6–8 z 8", await browser.GetPageAsync("/SKLAD/DataOfDay?PageSize=5&CurrentPage=2"));
             Assert.Equal(4, Rows(await browser.GetPageAsync("/SKLAD/DataOfDay?SearchDODData=2020-04-30")));
+            // A good registered at 10:30 on the chosen day counts.
+            Assert.Equal(4, Rows(await browser.GetPageAsync("/SKLAD/DataOfDay?SearchDODData=2020-04-20")));
             Assert.Equal(2, Rows(await browser.GetPageAsync("/SKLAD/DataOfDay?SearchDODWgFirmy=2&SearchDODSkrotFirmy=qrs")));
             Assert.Contains("Brak danych", await browser.GetPageAsync("/SKLAD/DataOfDay?SearchDODWgFirmy=1&SearchDODSkrotFirmy=qrs"));
 
@@ -198,6 +200,12 @@ namespace velveLix.Tests
             Assert.Contains("Wiersze 1–1 z 1", page);
             Assert.Contains("\"600,00\"", page);
             Assert.Contains("\"720,00\"", page);
+
+            // Grouped rows follow the chosen sort across pages: Wydano descending is 330, 30, 20, 10, 10, 0, 0.
+            page = await browser.GetPageAsync("/SKLAD/DataOfDay?SearchDODGrupowanie=1&SortField=WYDANO&SortOrder=d&PageSize=5&CurrentPage=2");
+            Assert.Contains("SYM-E", page);
+            Assert.Contains("SYM-F", page);
+            Assert.DoesNotContain("SYM-G", page);
         }
 
         [Fact]

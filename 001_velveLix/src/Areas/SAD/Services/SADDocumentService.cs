@@ -14,7 +14,6 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
@@ -80,7 +79,7 @@ namespace velveLix.Areas.SAD.Services
                 {
                     continue;
                 }
-                if (!DateTime.TryParseExact(field.Value, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var date))
+                if (!DateTime.TryParse(field.Value, out var date))
                 {
                     vm.NotFoundMessage = "Proszę podać poprawną wartość daty w polu: " + field.Title;
                     return vm;

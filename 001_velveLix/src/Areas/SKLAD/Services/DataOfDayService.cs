@@ -111,7 +111,7 @@ namespace velveLix.Areas.SKLAD.Services
                 .ThenInclude(y => y.PREAM_PRZYWOZOWA)
                 .AsNoTracking();
 
-            // The table holds no date: the stock on a day takes the goods entered by that day.
+            // The table holds no date: the stock on a day takes the goods entered by the end of that day.
             if (dataField.HasValue)
                 {
                 DateTime data;
@@ -124,7 +124,7 @@ namespace velveLix.Areas.SKLAD.Services
                     vm.NotFoundMessage = "Proszę podać poprawną wartość daty w polu: " + dataField.Title;
                     return vm;
                     }
-                items = items.Where(x => x.Towar.DATAEWIDZGLOSZENIAUCSP <= data.Date);
+                items = items.Where(x => x.Towar.DATAEWIDZGLOSZENIAUCSP < data.Date.AddDays(1));
                 }
 
             if (skrotFirmyField.HasValue)
@@ -175,37 +175,28 @@ namespace velveLix.Areas.SKLAD.Services
                 return vm;
                 }
 
-            // Grouped: every matching row is read and summed per symbol or name, then paged here.
-            var all = new DataOfDayListVM();
-            _mapper.MapListVM(await items.PagedItemsAsync(Fields, true), all);
-
-            var groups = all.Items
-                .GroupBy(x => grupowanie == ReportGroupBy.Symbol ? x.Towar?.SYMBOL : x.Towar?.NAZWA_TOWARU)
+            // Grouped: one row per symbol or name, its quantities and value summed over the goods.
+            var rows = await items.ToListAsync();
+            var paged = rows
+                .GroupBy(x => grupowanie == ReportGroupBy.Symbol ? x.Towar.SYMBOL : x.Towar.NAZWA_TOWARU_1.JoinWithSeparator(x.Towar.NAZWA_TOWARU_2, ", "))
                 .OrderBy(g => g.Key)
-                .Select(g => new DataOfDayVM
+                .Select(g => new DataOfDay
                 {
-                    RodzajGrupowania = (int)grupowanie,
-                    ILOSC_POCZ = g.Sum(x => x.ILOSC_POCZ),
-                    WYDANO = g.Sum(x => x.WYDANO),
-                    Towar = new CommodityVM
+                    Towar = new Commodity
                     {
                         SYMBOL = grupowanie == ReportGroupBy.Symbol ? g.Key : null,
-                        NAZWA_TOWARU = grupowanie == ReportGroupBy.Name ? g.Key : null,
-                        WARTOSC_OGOLNA_WALUTA = g.Sum(x => x.Towar?.WARTOSC_OGOLNA_WALUTA),
+                        NAZWA_TOWARU_1 = grupowanie == ReportGroupBy.Name ? g.Key : null,
+                        // Kept only so that a sort by the owner chosen before grouping still works.
+                        PREAM_PRZYWOZOWA = g.First().Towar.PREAM_PRZYWOZOWA,
+                        WARTOSC_OGOLNA_WALUTA = g.Sum(x => x.Towar.WARTOSC_OGOLNA_WALUTA),
                     },
+                    ILOSC_POCZ = g.Sum(x => x.ILOSC_POCZ),
+                    WYDANO = g.Sum(x => x.WYDANO),
+                    RodzajGrupowania = (int)grupowanie,
                 })
-                .ToList();
+                .PagedItems(Fields, isExport);
 
-            if (!isExport)
-                {
-                Fields.PageSize = Math.Min(Math.Max(5, Fields.PageSize), 100);
-                Fields.RowCount = groups.Count;
-                Fields.PageCount = (int)Math.Ceiling((double)Fields.RowCount / Fields.PageSize);
-                Fields.CurrentPage = Math.Max(1, Math.Min(Fields.CurrentPage, Fields.PageCount));
-                groups = groups.Skip((Fields.CurrentPage - 1) * Fields.PageSize).Take(Fields.PageSize).ToList();
-                }
-
-            vm.Items = groups;
+            _mapper.MapListVM(paged, vm);
             return vm;
         }
 
