@@ -224,7 +224,7 @@ namespace velveLix.Tests
             var (name, text) = await CsvAsync(await SignedInAsync(), "/SKLAD/DataOfDay/CSV?SearchDODGrupowanie=1");
 
             Assert.Equal("WinSKLAD_ListaStanNaDzien.csv", name);
-            Assert.Contains(";SYM-A;;600;330;270;2,67;720,00", text);
+            Assert.Matches("(?m)^;SYM-A;;600;330;270;2,67;720,00", text);
             Assert.Equal(8, text.Trim().Split('\n').Length);
         }
 

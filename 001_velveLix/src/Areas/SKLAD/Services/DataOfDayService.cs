@@ -250,7 +250,7 @@ namespace velveLix.Areas.SKLAD.Services
             var ret = await GetListAsync(true);
             foreach (var item in ret.Items)
                 {
-                sb.AppendLine($"{item.Id};{item.Towar?.SYMBOL};{item.Towar?.NAZWA_TOWARU};{item.ILOSC_POCZ};{item.WYDANO};{item.AktualnyStan};{item.WartoscJenostkowa:0.00};{item.AktualnaWartosc:0.00}");
+                sb.AppendLine($"{(item.RodzajGrupowania != 0 ? "" : item.Id)};{item.Towar?.SYMBOL};{item.Towar?.NAZWA_TOWARU};{item.ILOSC_POCZ};{item.WYDANO};{item.AktualnyStan};{item.WartoscJenostkowa:0.00};{item.AktualnaWartosc:0.00}");
                 }
 
             return new UTF8Encoding().GetBytes(sb.ToString());
