@@ -13,6 +13,14 @@ namespace velveLix.Extensions
             return string.Join(separator,
                 new string[] {baseItem, nextItem}.Where(s => !string.IsNullOrEmpty(s)));
         }
+        /// <summary>
+        /// A field of the ';'-separated CSV exports: quoted, its quotes doubled, where it holds a
+        /// ';', a quote or a line break; else as it is.
+        /// </summary>
+        public static string ToCsvField(this string value)
+        {
+            return value != null && value.IndexOfAny(new[] { ';', '"', '\r', '\n' }) >= 0 ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
+        }
         public static string DecryptConnectionString(this string cnn)
         {
             var splits = cnn.Split(";", StringSplitOptions.RemoveEmptyEntries).ToList();
