@@ -7,12 +7,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using velveLix.Areas.Configuration.Models;
+using velveLix.Areas.Configuration.Services;
 using Group = velveLix.Areas.Configuration.Models.Group;
 using velveLix.Classess;
 using velveLix.Tools;
@@ -77,17 +79,20 @@ namespace velveLix.Tests
             var browser = await _app.SignedInAsync();
             var groupId = await AddGroupAsync("cfg-Usuwani");
             var id = await AddUserAsync("cfg-usuwany", "Do usunięcia", groupId);
+            var otherId = await AddUserAsync("cfg-usu-inny", "Inny; drugi", groupId);
 
             Assert.Contains("Do usunięcia", await browser.GetPageAsync($"/Configuration/User?searchGroupId={groupId}&searchStatus=0&searchActiveDirectoryLogin=0"));
             Assert.DoesNotContain("Do usunięcia", await browser.GetPageAsync($"/Configuration/User?searchGroupId={groupId}&searchStatus=1"));
             var csv = await browser.Client.GetStringAsync("/Configuration/User/CSV?searchUserName=cfg-usu");
-            Assert.Equal($"ID;Login;Group Name;Name;E-Mail;\n{id};cfg-usuwany;cfg-Usuwani;Do usunięcia;cfg-usuwany@example.pl;\n", csv.Replace("\r", ""));
+            Assert.Contains($"\n{id};cfg-usuwany;cfg-Usuwani;Do usunięcia;cfg-usuwany@example.pl;\n", csv.Replace("\r", ""));
+            Assert.Contains($"\n{otherId};cfg-usu-inny;cfg-Usuwani;\"Inny; drugi\";cfg-usu-inny@example.pl;\n", csv.Replace("\r", ""));
 
             var url = "/Configuration/User/ChangePassword/" + id;
             var fields = Fields(await browser.GetPageAsync(url));
             fields["Password"] = fields["ConfirmPassword"] = "abc";
             // Each policy message once: in the card's error summary, not again in the layout's banner.
             Assert.Single(Regex.Matches(await PostAsync(browser, url, fields), "Hasło musi składać się z co najmniej 8 znaków."));
+            await _app.SignedInAsync("cfg-usuwany", "Haslo123");
             fields["Password"] = fields["ConfirmPassword"] = "Nowe1234";
             Assert.Equal(HttpStatusCode.Redirect, (await browser.PostFormAsync(url, fields, follow: false)).StatusCode);
             await _app.SignedInAsync("cfg-usuwany", "Nowe1234");
@@ -122,6 +127,8 @@ namespace velveLix.Tests
             Assert.Equal(new[] { "CFG_GRP" }, group.GroupDatabaseConnection.Select(x => x.DatabaseConnection.Identifier));
 
             var memberId = await AddUserAsync("cfg-czlonek", "Członek", group.Id);
+            var otherId = await AddGroupAsync("cfg-Grupa; druga");
+            Assert.Contains($"\n{otherId};\"cfg-Grupa; druga\";\n", (await browser.Client.GetStringAsync("/Configuration/Group/CSV")).Replace("\r", ""));
 
             // Saved with no connection rows at all.
             var url = "/Configuration/Group/Edit/" + group.Id;
@@ -176,18 +183,64 @@ namespace velveLix.Tests
             // The card tests with the stored password when none is typed, else with the string it builds.
             var card = await browser.GetPageAsync("/Configuration/DatabaseConnection/Edit/" + rows["CFG_NEW"].Id);
             var stored = Regex.Match(card, @"TestDatabaseConnection\('([^']+)'\)").Groups[1].Value;
-            var answer = await JsonAsync(browser, "/Configuration/DatabaseConnection/TestDatabaseConnectionExt?server=localhost&name=" + _app.DatabaseName
-                + "&windowsAuth=false&username=postgres&password=&encpassword=" + stored + "&extraProperties=&databaseProvider=1&timeOut=5");
+            var ext = new Dictionary<string, string>
+            {
+                ["server"] = "localhost", ["name"] = _app.DatabaseName, ["windowsAuth"] = "false", ["username"] = "postgres", ["password"] = "",
+                ["encpassword"] = stored, ["extraProperties"] = "", ["databaseProvider"] = "1", ["timeOut"] = "5",
+            };
+            var answer = await JsonAsync(browser, "/Configuration/DatabaseConnection/TestDatabaseConnectionExt", ext);
             Assert.True(answer.GetProperty("item1").GetBoolean(), answer.GetProperty("item2").GetString());
-            answer = await JsonAsync(browser, "/Configuration/DatabaseConnection/TestDatabaseConnection?databaseProvider=1&timeOut=0&connectionString="
-                + Uri.EscapeDataString($"Server=localhost;Database={_app.DatabaseName};User Id=postgres;password=zle-haslo;"));
+            answer = await JsonAsync(browser, "/Configuration/DatabaseConnection/TestDatabaseConnection", new Dictionary<string, string>
+            {
+                ["databaseProvider"] = "1", ["timeOut"] = "0", ["connectionString"] = $"Server=localhost;Database={_app.DatabaseName};User Id=postgres;password=zle-haslo;",
+            });
             Assert.False(answer.GetProperty("item1").GetBoolean());
             Assert.Contains("password authentication failed", answer.GetProperty("item2").GetString());
+            // Not by a user who may only view the connections.
+            var viewer = await AddUserAsync("cfg-podglad-baz", "Podgląd baz", await AddGroupAsync("cfg-Podgląd baz", ApplicationRole.DatabaseConnectionViewRole));
+            var response = await (await _app.SignedInAsync("cfg-podglad-baz", "Haslo123")).PostFormAsync("/Configuration/DatabaseConnection/TestDatabaseConnectionExt", ext, follow: false, tokenFrom: "/Configuration/DatabaseConnection");
+            Assert.Contains("/Identity/Account/AccessDenied", response.Headers.Location.OriginalString);
 
             page = await Browser.TextAsync(await browser.PostFormAsync("/Configuration/DatabaseConnection/DeleteMany", new Dictionary<string, string> { ["ids"] = "abc" }));
             Assert.Contains("Wystąpił błąd podczas usuwania.", page);
             await browser.PostFormAsync("/Configuration/DatabaseConnection/DeleteMany", new Dictionary<string, string> { ["ids"] = rows["CFG_API"].Id.ToString() });
             Assert.DoesNotContain("CFG_API", await browser.GetPageAsync("/Configuration/DatabaseConnection?Search=Nowa"));
+        }
+
+        [Fact]
+        public async Task The_deletes_of_the_configuration_lists_take_only_a_post_with_the_forms_token()
+        {
+            var browser = await _app.SignedInAsync();
+            foreach (var list in new[] { "User", "Group", "DatabaseConnection", "MailAddress", "CustomerFilter" })
+            {
+                var response = await browser.NoRedirect.PostAsync($"/Configuration/{list}/DeleteMany", new FormUrlEncodedContent(new Dictionary<string, string> { ["ids"] = "0" }));
+                // The refusal (400) is shown by the status code page.
+                Assert.Equal($"{list}: /Start/Home/StatusCodePage?code=400", $"{list}: {response.Headers.Location}");
+            }
+        }
+
+        [Fact]
+        public async Task Seeding_keeps_a_role_whose_section_changed_with_its_users()
+        {
+            var roleId = await _app.WithContextAsync(async context =>
+            {
+                var role = await context.Roles.SingleAsync(x => x.Name == ApplicationRole.SADDocumentSADViewDetailsRole);
+                role.Section = "Dawna sekcja";
+                await context.SaveChangesAsync();
+                return role.Id;
+            });
+            using (var scope = _app.Services.CreateScope())
+            {
+                await scope.ServiceProvider.GetRequiredService<ISeedService>().SeedRolesAsync();
+            }
+            await _app.WithContextAsync(async context =>
+            {
+                var role = await context.Roles.SingleAsync(x => x.Name == ApplicationRole.SADDocumentSADViewDetailsRole);
+                Assert.Equal(roleId, role.Id);
+                Assert.NotEqual("Dawna sekcja", role.Section);
+                Assert.True(await context.UserRoles.AnyAsync(x => x.RoleId == roleId));
+                return 0;
+            });
         }
 
         [Fact]
@@ -437,7 +490,7 @@ namespace velveLix.Tests
         private static async Task<string> PostAsync(Browser browser, string url, IDictionary<string, string> fields, string tokenFrom = null) =>
             await Browser.TextAsync(await browser.PostFormAsync(url, fields, tokenFrom: tokenFrom));
 
-        private static async Task<JsonElement> JsonAsync(Browser browser, string url) =>
-            JsonDocument.Parse(await browser.Client.GetStringAsync(url)).RootElement;
+        private static async Task<JsonElement> JsonAsync(Browser browser, string url, IDictionary<string, string> fields) =>
+            JsonDocument.Parse(await (await browser.PostFormAsync(url, fields, tokenFrom: "/Configuration/DatabaseConnection/Create")).Content.ReadAsStringAsync()).RootElement;
     }
 }

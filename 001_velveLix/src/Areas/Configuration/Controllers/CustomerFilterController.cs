@@ -179,7 +179,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
-        [Authorize(Roles = "CustomerFilterModifyRole"), HttpPost]
+        [Authorize(Roles = "CustomerFilterModifyRole"), HttpPost, ValidateAntiForgeryToken]
         public async Task<ActionResult> DeleteMany(string[] ids)
         {
             DefaultVM vmRes = await Service.DeleteManyAsync(ids);

@@ -182,7 +182,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
-        [Authorize(Roles = "DatabaseConnectionModifyRole"), HttpPost]
+        [Authorize(Roles = "DatabaseConnectionModifyRole"), HttpPost, ValidateAntiForgeryToken]
         public async Task<ActionResult> DeleteMany(string[] ids)
         {
             DefaultVM vmRes = await Service.DeleteManyAsync(ids);
@@ -208,7 +208,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// <param name="databaseProvider"></param>
         /// <param name="timeOut"></param>
         /// <returns></returns>
-        [HttpGet]
+        [Authorize(Roles = "DatabaseConnectionModifyRole"), HttpPost, ValidateAntiForgeryToken]
         public JsonResult TestDatabaseConnection(string connectionString, int databaseProvider, int timeOut)
         {
             return Json(Service.TestDatabaseConnection(connectionString, (DatabaseProvider)databaseProvider, timeOut));
@@ -227,6 +227,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// <param name="databaseProvider"></param>
         /// <param name="timeOut"></param>
         /// <returns></returns>
+        [Authorize(Roles = "DatabaseConnectionModifyRole"), HttpPost, ValidateAntiForgeryToken]
         public JsonResult TestDatabaseConnectionExt(string server, string name, bool windowsAuth, string username,
             string password, string encpassword, string extraProperties, DatabaseProvider databaseProvider,
             int timeOut)

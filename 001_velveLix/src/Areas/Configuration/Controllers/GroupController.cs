@@ -180,7 +180,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
-        [Authorize(Roles = "GroupModifyRole"), HttpPost]
+        [Authorize(Roles = "GroupModifyRole"), HttpPost, ValidateAntiForgeryToken]
         public async Task<ActionResult> DeleteMany(string[] ids)
         {
             DefaultVM vmRes = await Service.DeleteManyAsync(ids);

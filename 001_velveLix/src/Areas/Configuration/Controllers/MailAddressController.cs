@@ -176,7 +176,7 @@ namespace velveLix.Areas.Configuration.Controllers
         /// </summary>
         /// <param name="ids"></param>
         /// <returns></returns>
-        [Authorize(Roles = "MailAddressModifyRole"), HttpPost]
+        [Authorize(Roles = "MailAddressModifyRole"), HttpPost, ValidateAntiForgeryToken]
         public async Task<ActionResult> DeleteMany(string[] ids)
         {
             DefaultVM vmRes = await Service.DeleteManyAsync(ids);

@@ -137,6 +137,7 @@ namespace velveLix.Areas.Configuration.Controllers
         }
         [HttpPost]
         [Authorize(Roles = "UserModifyRole")]
+        [ValidateAntiForgeryToken]
         public async Task<ActionResult> DeleteMany(string[] ids)
         {
             var result = await Service.DeleteManyAsync(ids);

@@ -256,7 +256,7 @@ namespace velveLix.Areas.Configuration.Services
 
             foreach (var row in vm.Items)
             {
-                csv.AppendLine($"{row.Id};{row.Description};{row.Server};{row.Name};{row.DatabaseProvider.ToString()};{row.UseForWinUCZ.ToYesNoText()};{row.UseForWinSKLAD.ToYesNoText()};");
+                csv.AppendLine($"{row.Id};{row.Description.ToCsvField()};{row.Server.ToCsvField()};{row.Name.ToCsvField()};{row.DatabaseProvider.ToString()};{row.UseForWinUCZ.ToYesNoText()};{row.UseForWinSKLAD.ToYesNoText()};");
             }
 
             // UTF8Encoding() created this way writes no byte-order mark, only the encoded text.
@@ -287,7 +287,7 @@ namespace velveLix.Areas.Configuration.Services
             {
                 // The timeout is passed through InRange(1, int.MaxValue, 2), so a zero or negative
                 // value from the form does not reach the context.
-                ProductDBContext _productDbContext = new ProductDBContext("", databaseProvider, connectionString, timeOut.InRange(1, int.MaxValue, 2));
+                using ProductDBContext _productDbContext = new ProductDBContext("", databaseProvider, connectionString, timeOut.InRange(1, int.MaxValue, 2));
 
                 // Opening and immediately closing is enough to prove the server, database and
                 // credentials are reachable; any failure surfaces as the exception message below.

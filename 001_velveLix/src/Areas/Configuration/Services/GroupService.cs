@@ -98,11 +98,10 @@ namespace velveLix.Areas.Configuration.Services
                 if (string.IsNullOrEmpty(id))
                 {
                     // The key is generated here rather than by the database, so the group and its
-                    // link rows share it before the insert.
-                    vm.Id = Guid.NewGuid().ToString();
+                    // link rows share it before the insert. The form takes it only once saved.
                     group = new Group()
                     {
-                        Id = vm.Id,
+                        Id = Guid.NewGuid().ToString(),
                         Name = vm.Name,
                         GroupRole = new List<GroupRole>(),
                         GroupDatabaseConnection = new List<GroupDatabaseConnection>()
@@ -151,6 +150,7 @@ namespace velveLix.Areas.Configuration.Services
                 // Nothing is written until this point, so a failed assignment throws before any
                 // change is saved, and the catch turns it into an Error result.
                 result = await Context.SaveChangesAsync();
+                vm.Id = group.Id;
 
                 vm.ResultVM.SetResult(velveLix.ViewModels.ResultVM.StatusEnum.OK, $"Zmiany zostały zapisane.");
             }
@@ -199,11 +199,11 @@ namespace velveLix.Areas.Configuration.Services
 
             var builder = new StringBuilder();
             // Every line, including the header, ends with a trailing separator, so each row has an
-            // empty last field. Values are written without quoting.
+            // empty last field. A value holding a separator, quote or line break is quoted.
             builder.AppendLine("ID;Name;");
             foreach (var item in model.Items)
             {
-                builder.AppendLine($"{item.Id};{item.Name};");
+                builder.AppendLine($"{item.Id};{item.Name.ToCsvField()};");
             }
 
             return Encoding.UTF8.GetBytes(builder.ToString());

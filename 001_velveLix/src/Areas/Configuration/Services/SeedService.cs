@@ -43,10 +43,9 @@ namespace velveLix.Areas.Configuration.Services
             //usuwamy nieistniejące
             foreach (var role in currentRoles)
             {
-                // A stored role is kept only if both its Section and its Name match a program
-                // role. A role whose Section has changed is therefore deleted here and then
-                // created again below.
-                if (programRoles.Where(x => x.Section == role.Section && x.Name == role.Name).FirstOrDefault() == null)
+                // A stored role is kept if its Name matches a program role; a changed Section is
+                // updated below, so the role keeps its user and group assignments.
+                if (programRoles.Where(x => x.Name == role.Name).FirstOrDefault() == null)
                 {
                     await _roleManager.DeleteAsync(role);
                 }

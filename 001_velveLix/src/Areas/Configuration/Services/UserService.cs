@@ -243,16 +243,19 @@ namespace velveLix.Areas.Configuration.Services
             var vm = new DefaultVM();
             try
             {
-                // Ids that no longer exist are skipped silently. DeleteAsync results are not
-                // checked, so the OK message is set even if a delete was refused. A null array
-                // throws and is reported as an error.
+                // Ids that no longer exist are skipped silently. A delete that Identity refuses, or
+                // a null array, throws and is reported as an error.
                 foreach (var toDelete in ids)
                 {
                     //Dane
                     var result = await _userManager.FindByIdAsync(toDelete);
                     if (result != null)
                     {
-                        await _userManager.DeleteAsync(result);
+                        var deleteResult = await _userManager.DeleteAsync(result);
+                        if (!deleteResult.Succeeded)
+                        {
+                            throw deleteResult.Errors.GetException();
+                        }
                     }
                 }
                 // The singular message is used only when exactly one id was sent, whether or not
@@ -273,9 +276,8 @@ namespace velveLix.Areas.Configuration.Services
             sb.AppendLine("ID;Login;Group Name;Name;E-Mail;");
             foreach (var item in list.Items)
             {
-                // Semicolons separate the fields, and values are not quoted, so a name containing
-                // ';' shifts the columns. A user without a group throws on Group.Name.
-                sb.AppendLine($"{item.Id};{item.UserName};{item.Group.Name};{item.Name};{item.Email};");
+                // Semicolons separate the fields; a value holding one is quoted.
+                sb.AppendLine($"{item.Id};{item.UserName.ToCsvField()};{item.Group.Name.ToCsvField()};{item.Name.ToCsvField()};{item.Email.ToCsvField()};");
             }
             // UTF8Encoding without a byte-order mark, so no BOM is written at the start of the
             // file.
@@ -397,16 +399,9 @@ namespace velveLix.Areas.Configuration.Services
                         vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
                         return vm;
                     }
-                    // Removing the old password before adding the new one is required, because
-                    // Identity's AddPasswordAsync fails when the user already has a password. If
-                    // AddPasswordAsync then fails, for example on a password policy rule, the user
-                    // is left with no password at all.
-                    var result = await _userManager.RemovePasswordAsync(user);
-                    if (!result.Succeeded)
-                    {
-                        throw result.Errors.GetException();
-                    }
-                    result = await _userManager.AddPasswordAsync(user, vm.Password);
+                    // A reset by token checks the new password against the policy before it
+                    // replaces the old one, so a rejected password leaves the old one in place.
+                    var result = await _userManager.ResetPasswordAsync(user, await _userManager.GeneratePasswordResetTokenAsync(user), vm.Password);
                     if (!result.Succeeded)
                     {
                         foreach (var identityError in result.Errors)
@@ -414,8 +409,7 @@ namespace velveLix.Areas.Configuration.Services
                             vm.ResultVM.MessageItems.Add(identityError.Description);
                         }
                         // Password policy failures go to MessageItems as model errors rather than
-                        // throwing, so the form can show them. The user has already lost the old
-                        // password at this point.
+                        // throwing, so the form can show them. The old password still holds.
                         vm.ResultVM.SetResult(ResultVM.StatusEnum.ModelError, string.Empty);
                     }
                     else
