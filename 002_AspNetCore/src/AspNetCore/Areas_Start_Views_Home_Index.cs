@@ -28,7 +28,7 @@ namespace AspNetCore
  if(ViewData["BootstrapModel"] != null) { 
             // BeginContext takes the span's position and length and whether it is literal text.
             // Each call must stay paired with the EndContext that follows it. For example, 299 +
-            // 1480 = 1779, which is where the next span starts.
+            // 97 = 396, which is where the next span starts.
             BeginContext(23, 1, true);
             WriteLiteral("\n");
             EndContext();
@@ -58,12 +58,22 @@ Write(bootstrap.Text);
             EndContext();
             // WriteLiteral sends its text unencoded, so these strings reach the browser exactly as
             // written.
-            BeginContext(299, 1480, true);
+            BeginContext(299, 97, true);
             WriteLiteral(@"
     .count {
         min-height: 49px; 
         text-align: left !important;
-        Color: rgb(UserInterface.ColorVariables.count);     
+        Color: rgb(");
+            EndContext();
+            BeginContext(396, 34, false);
+#line 13
+Write(UserInterface.ColorVariables.count);
+
+#line default
+#line hidden
+            EndContext();
+            BeginContext(430, 1349, true);
+            WriteLiteral(@");     
     }
     .input {
         padding-right: 15px !important;
@@ -517,9 +527,10 @@ Write(Utilities.Scripts);
             WriteLiteral("\n\n    $(document).ready(function () {\n        // Add smooth scrolling\n");
             EndContext();
             BeginContext(14255, 379, true);
-            // The whole href is decoded and split on '#'. Each section containing '?' sets "route"
-            // to its text before the '?', and later sections overwrite earlier ones. For example,
-            // "/p#.intro?x=1" gives route ".intro". The route is used as a jQuery selector, so it
+            // The whole href is decoded and split on '#'. Each section after the address itself that
+            // contains '?' sets "route" to its text before the '?', and later sections overwrite
+            // earlier ones. For example, "/p#.intro?x=1" gives route ".intro", and "/p?x=1" gives
+            // no route. The route is used as a jQuery selector, so it
             // must match an element for offset() to return a position. The scroll target is that
             // element's top minus the #menu-bottom height minus 5. A top of 900 and a menu of 60
             // give 835, reached over 2000 ms.
@@ -529,7 +540,7 @@ Write(Utilities.Scripts);
             var url = decodeURIComponent(window.location.href);
             var sections = url.split('#');
             if (sections.length > 0) {
-                for (var i = 0; i < sections.length; i++) {
+                for (var i = 1; i < sections.length; i++) {
                     var subSections = sections[i].split('?');
                     if (subSections.length > 1) {
                         queryString[""route""] = subSections[0];

@@ -146,9 +146,9 @@ WriteAttributeValue(" ", 1455, "null,", 1456, 6, true);
                 WriteAttributeValue(" ", 1463, "ModelID:", 1464, 9, true);
 #line 46 "Areas/UCZ/Views/ImportCase/Card.cshtml"
 // The onclick is assembled with a space before each piece, giving executeMinorAction('reject',
-// null, { ModelID: <id> } ). The approve and refresh buttons differ only in the action name.
-// ModelID is HTML-encoded but not quoted.
-WriteAttributeValue(" ", 1472, Model.ModelID, 1473, 14, false);
+// null, { ModelID: '<id>' } ). The approve and refresh buttons differ only in the action name.
+// ModelID is quoted, so the script gets the GUID as a string.
+WriteAttributeValue(" ", 1472, $"\'{Model.ModelID}\'", 1473, 14, false);
 
 #line default
 #line hidden
@@ -182,7 +182,7 @@ WriteAttributeValue(" ", 1952, "null,", 1953, 6, true);
                 WriteAttributeValue(" ", 1958, "{", 1959, 2, true);
                 WriteAttributeValue(" ", 1960, "ModelID:", 1961, 9, true);
 #line 53 "Areas/UCZ/Views/ImportCase/Card.cshtml"
-WriteAttributeValue(" ", 1969, Model.ModelID, 1970, 14, false);
+WriteAttributeValue(" ", 1969, $"\'{Model.ModelID}\'", 1970, 14, false);
 
 #line default
 #line hidden
@@ -215,7 +215,7 @@ WriteAttributeValue(" ", 2316, "null,", 2317, 6, true);
                 WriteAttributeValue(" ", 2322, "{", 2323, 2, true);
                 WriteAttributeValue(" ", 2324, "ModelID:", 2325, 9, true);
 #line 60 "Areas/UCZ/Views/ImportCase/Card.cshtml"
-WriteAttributeValue(" ", 2333, Model.ModelID, 2334, 14, false);
+WriteAttributeValue(" ", 2333, $"\'{Model.ModelID}\'", 2334, 14, false);
 
 #line default
 #line hidden

@@ -57,17 +57,8 @@ using velveLix.Domain;
     /// </summary>
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"be6a66e876c5fa50e8142ca7ed3b82a1d92d686b", @"/Areas/Configuration/Views/DatabaseConnection/Card.cshtml")]
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"347215a6979a3a9f294e4105e331117c9172b240", @"/Areas/Configuration/Views/_ViewImports.cshtml")]
-    public class Areas_Configuration_Views_DatabaseConnection_Card : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<velveLix.Areas.Configuration.ViewModels.DatabaseConnectionVM>
+    public partial class Areas_Configuration_Views_DatabaseConnection_Card : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<velveLix.Areas.Configuration.ViewModels.DatabaseConnectionVM>
     {
-        #pragma warning disable 1998
-        /// <summary>
-        /// Writes nothing to the response. The body has no await, which is why warning 1998 (async
-        /// method without await) is switched off around it.
-        /// </summary>
-        public async override global::System.Threading.Tasks.Task ExecuteAsync()
-        {
-        }
-        #pragma warning restore 1998
     }
 }
 #pragma warning restore 1591

@@ -266,7 +266,6 @@ namespace AspNetCore
                        Write(ic.TotalQuantity!=null?ic.TotalQuantity.ToString():emptyQuantity);
 
                     WriteLiteral("</td>\r\n                        \r\n                    </tr>\r\n\r\n");
-                    WriteLiteral("</tbody>\r\n");
                  
                 }
 
@@ -316,6 +315,7 @@ namespace AspNetCore
             </script>
         ");
     }
+            WriteLiteral("            </tbody>\r\n        </table>\r\n    </div>\r\n</div>\r\n");
 
         }
         #pragma warning restore 1998

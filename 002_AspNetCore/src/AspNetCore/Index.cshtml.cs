@@ -200,9 +200,9 @@ using velveLix.Areas.SAD.Models;
 		function reset() {
 			document.getElementById('dateFrom').value = null;
 			document.getElementById('dateTo').value = null;
-			document.getElementById('sadDocumentStatus_DocumentStatusCode').options[0].selected = true;
+			document.getElementById('documentstatus').options[0].selected = true;
 			document.getElementById('declarationtype').options[0].selected = true;
-			document.getElementById('agencycode').options[0].selected = true;
+			document.getElementById('filingparty').options[0].selected = true;
 			document.getElementById('filter').value = '';
 			document.getElementById('mrn').value = '';
 			document.getElementById('assessmentresult').options[0].selected = true;
@@ -215,7 +215,7 @@ using velveLix.Areas.SAD.Models;
 <script type=""text/javascript"">
 
 		function multipleSearchNumbers() {
-		var multipleSearchNumberList = document.getElementById('multisearch').value;
+		var multipleSearchNumberList = document.getElementById('mrn').value;
 					var numberSplit = multipleSearchNumberList.split(',');
 					if (numberSplit.length > 16)
 		{
@@ -520,7 +520,7 @@ WriteAttributeValue("", 8488, item.mrn, 8488, 19, false);
 #line hidden
                 EndWriteAttribute();
                 WriteLiteral(" onclick=\"multifunctionAction(this)\"></td>\r\n                    <td><a");
-                BeginWriteAttribute("href", " href=\"", 8570, "\"", 8599, 2);
+                BeginWriteAttribute("href", " href=\"", 8570, "\"", 8599, 1);
 #line 203 "/OE2015/VSE_SAD/SAD-v3/SAD/Areas/SAD/Views/SADDocument/Index.cshtml"
 // Url.Action builds the link from routing. An mrn with characters that are special in URLs is
 // escaped by the URL builder.
@@ -528,8 +528,10 @@ WriteAttributeValue("", 8577, Url.Action("Documents", "SADDocument", new { mrn =
 
 #line default
 #line hidden
+                EndWriteAttribute();
+                BeginWriteAttribute("onclick", " onclick=\"", 8600, "\"", 8618, 1);
 #line 203 "/OE2015/VSE_SAD/SAD-v3/SAD/Areas/SAD/Views/SADDocument/Index.cshtml"
-WriteAttributeValue(" ", 8598, onClick, 8599, 1, false);
+WriteAttributeValue("", 8610, onClick, 8610, 8, false);
 EndWriteAttribute();
                 WriteLiteral("> ");
                 #line 203 "/OE2015/VSE_SAD/SAD-v3/SAD/Areas/SAD/Views/SADDocument/Index.cshtml"
