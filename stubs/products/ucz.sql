@@ -252,7 +252,7 @@ INSERT INTO "PREAM_PRZYWOZOWA" ("ID_PREAM_PRZYWOZOWEJ", "NR_SPEC_PRZYWOZOWEJ", "
 (2, 'IMP/2', 'OGL2/2024', 1, 'ABC', 'NAD', 'Nadawca GmbH', 'DE', NULL, 4, 1, -1, 'EUR', 4.3, 'DE', 'FCA', '5100', '2024-05-10', NULL),
 (3, 'IMP/3', 'OGL3/2024', 2, 'XYZ', 'NAD2', 'Sender Ltd', 'GB', 'SAD3', 6, 0, 1, 'USD', 4.0, 'GB', 'EXW', '5100', '2024-06-03', '2024-06-05'),
 (4, 'IMP/4', 'OGL4/2024', 2, 'XYZ', 'NAD2', 'Sender Ltd', 'GB', NULL, 0, 0, 1, 'EUR', 4.3, 'GB', 'EXW', '5100', '2024-07-01', NULL),
-(5, 'IMP/5', 'OGL5/2024', 1, 'ABC', 'NAD', 'Nadawca GmbH', 'DE', NULL, 3, 0, 1, 'EUR', 4.3, 'DE', 'FCA', '5100', '2024-08-01', NULL),
+(5, 'IMP/5', 'OGL5/2024', 1, 'ABC', 'NAD', 'Nadawca GmbH', 'DE', NULL, 3, 0, 1, 'EUR', 4.3, 'DE', 'FCA; Gdańsk', '5100', '2024-08-01 09:15', NULL),
 (6, 'IMP/6', 'OGL6/2024', 2, 'XYZ', 'NAD2', 'Sender Ltd', 'GB', NULL, 7, 1, 2, 'EUR', 4.3, 'GB', 'EXW', '5100', '2024-09-02', NULL);
 INSERT INTO "SPRAWY" ("ID_SPRAWY", "NR_ZABEZPIECZENIA", "NR_SPEC_PRZYW") VALUES
 (1, 'Z1', 1), (2, NULL, 2), (3, NULL, 3), (4, NULL, 4), (5, NULL, 5), (6, NULL, 6);
@@ -280,7 +280,7 @@ INSERT INTO "ZLECENIA" ("ID_ZLECENIA", "NR_EWID_ZGLOSZENIA_UC", "WLASCICIEL", "O
 (102, 'WYW3/2024', 'ABC', 'ODB2', 'Z/3', '3151', '2024-06-01', 1, 1, 1, 'PL', 'EUR', 4.3, '31', 'FV/3', 'PW3', '2024-06-04', 'SADW3', NULL, 'NBP/3'),
 (103, 'WYW4/2024', 'XYZ', 'ODB2', 'Z/4', '3171', '2024-07-15', 1, 1, 3, 'PL', 'EUR', 4.3, '31', 'FV/4', 'PW4', '2024-07-18', 'SADW4', NULL, 'NBP/4'),
 (104, 'WYW5/2024', 'ABC', 'ODB', 'Z/5', '3151', '2024-08-20', 1, 0, 2, 'PL', 'EUR', 4.3, '31', 'FV/5', NULL, NULL, NULL, NULL, 'NBP/5'),
-(105, 'WYW6/2024', 'XYZ', 'ODB', 'Z/6', '3151', '2024-09-25', 1, 0, 0, 'PL', 'EUR', 4.3, '31', 'FV/6', NULL, NULL, NULL, NULL, 'NBP/6');
+(105, 'WYW6/2024', 'XYZ', 'ODB', 'Z/6', '3151', '2024-09-25 13:00', 1, 0, 0, 'PL', 'EUR', 4.3, '31', 'FV/6; FV/7', NULL, NULL, NULL, NULL, 'NBP/6');
 INSERT INTO "PREAM_WYWOZOWA" ("ID_PREAM_WYWOZOWEJ", "ID_ZLECENIA", "NR_SPEC_WYWOZOWEJ", "Nr_ewid_zgloszenia_UC", "Data_ewid_zgloszenia_UC",
     "SYMBOL", "NAZWA", "ILOSC", "MASA_NETTO", "MASA_BRUTTO", "NrPartii", "KODPCN", "KOD_KRAJU_POCHODZENIA", "JednMiary", "WARTPOWIEZONATOW") VALUES
 (200, 100, 'EXP/1', 'WYW1/2024', '2024-04-01', 'S-100', 'Śruba', 40, 20, 22, 'P1', '73181590', 'DE', 'szt', 400),
@@ -288,7 +288,7 @@ INSERT INTO "PREAM_WYWOZOWA" ("ID_PREAM_WYWOZOWEJ", "ID_ZLECENIA", "NR_SPEC_WYWO
 (202, 102, 'EXP/3', 'WYW3/2024', '2024-06-01', 'S-300', 'Podkładka', 10, 1, 1, 'P1', '73182200', 'DE', 'szt', 50),
 (203, 103, 'EXP/4', 'WYW4/2024', '2024-07-15', 'S-500', 'Klucz', 5, 2.5, 2.7, 'P4', '82041100', 'GB', 'szt', 50),
 (204, 104, 'EXP/5', 'WYW5/2024', '2024-08-20', 'S-100', 'Śruba', 2, 1, 1.1, 'P5', '73181590', 'DE', 'szt', 20),
-(205, 105, 'EXP/6', 'WYW6/2024', '2024-09-25', 'S-600', 'Nit', 1, 0.1, 0.12, 'P6', '73182300', 'GB', 'szt', 10);
+(205, 105, 'EXP/6', 'WYW6/2024', '2024-09-25', 'S-600', 'Nit; stal', 1, 0.1, 0.12, 'P6', '73182300', 'GB', 'szt', 10);
 INSERT INTO "PREAM_WYW_TOWARY" ("ID_PREAM_WYW_TOWARY", "ID_PREAM_WYWOZOWEJ", "ID_TOWARU", "ILOSC", "MasaNetto", "Symbol", "NAZWA_TOWARU_1",
     "KODPCN", "NR_FAKTURY", "KOD_KRAJU_POCHODZENIA") VALUES
 (300, 200, 10, 40, 20, 'S-100', 'Śruba', '73181590', 'FV/P/1', 'DE'),
@@ -296,7 +296,7 @@ INSERT INTO "PREAM_WYW_TOWARY" ("ID_PREAM_WYW_TOWARY", "ID_PREAM_WYWOZOWEJ", "ID
 (302, 202, 12, 10, 1, 'S-300', 'Podkładka', '73182200', 'FV/P/2', 'DE'),
 (303, 203, 14, 5, 2.5, 'S-500', 'Klucz', '82041100', 'FV/P/4', 'GB'),
 (304, 204, 15, 2, 1, 'S-100', 'Śruba', '73181590', 'FV/P/5', 'DE'),
-(305, 205, 16, 1, 0.1, 'S-600', 'Nit', '73182300', 'FV/P/6', 'GB');
+(305, 205, 16, 1, 0.1, 'S-600', 'Nit; stal', '73182300', 'FV/P/6', 'GB');
 
 -- Stock by date: initial quantity and quantity issued per good.
 INSERT INTO "STAN_WG_DATY" ("ID_TOWARU", "ILOSC_POCZ", "WYDANO") VALUES
@@ -309,7 +309,8 @@ INSERT INTO "ROZLICZ" ("IDROZLICZ", "NRDOKUMENTU", "OPISROZLICZ", "DATAROZLICZ",
 (3, 'ROZ/3', 'Rozliczenie 3', '2024-07-20', 1, 'PL301000'),
 (4, 'ROZ/4', 'Rozliczenie 4', '2024-08-20', 0, 'PL301000'),
 (5, 'ROZ/5', 'Rozliczenie 5', '2024-09-20', 1, 'PL301000'),
-(6, 'ROZ/6', 'Rozliczenie 6', '2024-10-20', 0, 'PL301000');
+(6, 'ROZ/6', 'Rozliczenie 6', '2024-10-20', 0, 'PL301000'),
+(7, 'KOR/7', 'Korekta; część 2', '2024-11-05 14:30', NULL, 'PL301000');
 INSERT INTO "ROZLICZPRZYW" ("IDROZLICZPRZYW", "IDROZLICZ", "IDPRZYW") VALUES
 (1, 1, 2), (2, 2, 1), (3, 3, 3), (4, 4, 4), (5, 5, 5), (6, 6, 6);
 

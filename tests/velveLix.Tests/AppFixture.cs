@@ -1,6 +1,4 @@
-using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.Mvc.Testing.Handlers;
 using Microsoft.EntityFrameworkCore;
@@ -49,8 +47,6 @@ namespace velveLix.Tests
                 Settings["SmtpServer:Port"] = SmtpPort.ToString();
                 config.AddInMemoryCollection(Settings);
             });
-            // The test server leaves the client address empty; the error page reads it.
-            builder.ConfigureServices(services => services.AddTransient<IStartupFilter, RemoteAddressFilter>());
         }
 
         public Task InitializeAsync()
@@ -139,19 +135,6 @@ namespace velveLix.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
-        }
-
-        private class RemoteAddressFilter : IStartupFilter
-        {
-            public Action<IApplicationBuilder> Configure(Action<IApplicationBuilder> next) => app =>
-            {
-                app.Use((context, nextMiddleware) =>
-                {
-                    context.Connection.RemoteIpAddress ??= IPAddress.Loopback;
-                    return nextMiddleware(context);
-                });
-                next(app);
-            };
         }
     }
 

@@ -158,6 +158,23 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public void Declaration_text_becomes_valid_json_with_words_holding_end_file_paths_and_empty_lines()
+        {
+            // As the SAD card and the MCS shipment card read it: strict JSON, no trailing comma.
+            static System.Text.Json.JsonElement Read(string dane) => System.Text.Json.JsonDocument.Parse(Classess.DaneReader.DaneToJson(dane)).RootElement.GetProperty("TSADUE");
+
+            var sadue = Read("object TSADUE\r\nobject P20WarDostawy\r\nKod='EXW'\r\nMiejsce='Bendorf'\r\nend\r\nobject P54MiejsceData\r\nStanowisko='Agent'\r\nend\r\nend");
+            Assert.Equal("Bendorf", sadue.GetProperty("P20WarDostawy").GetProperty("Miejsce").GetString());
+            Assert.Equal("Agent", sadue.GetProperty("P54MiejsceData").GetProperty("Stanowisko").GetString());
+
+            sadue = Read("object TSADUE\r\nobject P20WarDostawy\r\nKod='EXW'\r\n\r\nMiejsce='Berlin'\r\nend\r\nend\r\n");
+            Assert.Equal("Berlin", sadue.GetProperty("P20WarDostawy").GetProperty("Miejsce").GetString());
+
+            sadue = Read("object TSADUE\r\nobject P31ZnakiINumery\r\nOpisTowaru='C:\\Skany\\FV001.pdf'\r\nend\r\nend");
+            Assert.Equal(@"C:\Skany\FV001.pdf", sadue.GetProperty("P31ZnakiINumery").GetProperty("OpisTowaru").GetString());
+        }
+
+        [Fact]
         public async Task Identity_pages_of_the_program_answer_instead_of_the_library()
         {
             var browser = _app.Browser();

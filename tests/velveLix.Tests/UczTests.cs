@@ -88,6 +88,19 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task Import_cases_up_to_a_day_take_the_whole_day_and_export_text_with_a_semicolon_in_one_column()
+        {
+            var browser = await SignedInAsync();
+
+            // IMP/5 was registered at 09:15 on 2024-08-01; its delivery terms hold a semicolon.
+            Assert.Equal(new[] { "IMP/1", "IMP/2", "IMP/3", "IMP/4", "IMP/5" },
+                Rows(await browser.GetPageAsync(Url("/UCZ/ImportCase?SearchImpDataEwidZglDo=2024-08-01"))).Select(x => Regex.Match(x, "IMP/\\d").Value));
+            Assert.Contains("IMP/5", Assert.Single(Rows(await browser.GetPageAsync(Url("/UCZ/ImportCase?SearchImpDataEwidZglOd=2024-08-01&SearchImpDataEwidZglDo=2024-08-01")))));
+            Assert.Equal("5;IMP/5;OGL5/2024;ABC;1 towar;EUR;4,3;100;5;DE;\"FCA; Gdańsk\";2024-08-01;",
+                (await CsvAsync(browser, "/UCZ/ImportCase/CSV?Search=ogl5")).Skip(1).Single());
+        }
+
+        [Fact]
         public async Task Import_case_card_and_its_by_sad_and_by_commodity_screens_show_the_figures_of_its_goods()
         {
             var browser = await SignedInAsync();
@@ -201,6 +214,20 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task Orders_up_to_a_day_take_the_whole_day_and_export_text_with_a_semicolon_in_one_column()
+        {
+            var browser = await SignedInAsync();
+
+            // Z/6 was registered at 13:00 on 2024-09-25; it names two invoices, and its product a grade.
+            Assert.Contains("Z/6", Assert.Single(Rows(await browser.GetPageAsync(Url("/UCZ/Order?Search=wyw6&SearchOrdDataEwidZglDo=2024-09-25")))));
+            Assert.Contains("Z/6", Assert.Single(Rows(await browser.GetPageAsync(Url("/UCZ/Order?Search=wyw&SearchOrdDataEwidZglOd=2024-09-25&SearchOrdDataEwidZglDo=2024-09-25")))));
+            Assert.Equal("105;Z/6;WYW6/2024;2024-09-25;0;XYZ;ODB;PL;EUR;4,3;3151;\"FV/6; FV/7\";;;",
+                (await CsvAsync(browser, "/UCZ/Order/CSV?Search=wyw6")).Skip(1).Single());
+            Assert.Equal(new[] { "205;EXP/6;S-600;\"Nit; stal\";73182300;GB;1;szt;10;0,1;0,12;P6;;;;;;;;;;;;", ";;;;;;;;;;;;;S-600;\"Nit; stal\";73182300;FV/P/6;GB;1;10;szt;;P6;" },
+                (await CsvAsync(browser, "/UCZ/Order/CSVProdukty/105")).Skip(1));
+        }
+
+        [Fact]
         public async Task A_user_with_only_the_closings_role_may_open_the_closing_cards()
         {
             await SignedInAsync();
@@ -246,6 +273,18 @@ namespace velveLix.Tests
             Assert.Contains("IMP/2 OGL2/2024 2024-05-10 ABC Rozliczone", Flat(card));
             Assert.Contains("href=\"/UCZ/ImportCase/Edit/2?CurrentDBC=UCZ1\"", card);
             Assert.Contains("Wpis o identyfikatorze 999 nie istnieje.", await browser.GetPageAsync(Url("/UCZ/Settlement/Edit/999")));
+        }
+
+        [Fact]
+        public async Task Settlements_up_to_a_day_take_the_whole_day_and_export_without_a_confirmation_and_with_a_semicolon()
+        {
+            var browser = await SignedInAsync();
+
+            // KOR/7 was made at 14:30 on 2024-11-05, has no confirmation value and a semicolon in its description.
+            Assert.Contains("KOR/7", Assert.Single(Rows(await browser.GetPageAsync(Url("/UCZ/Settlement?SearchRozlNrDok=KOR&SearchRozlDataDo=2024-11-05")))));
+            Assert.Contains("KOR/7", Assert.Single(Rows(await browser.GetPageAsync(Url("/UCZ/Settlement?SearchRozlNrDok=KOR&SearchRozlDataOd=2024-11-05&SearchRozlDataDo=2024-11-05")))));
+            Assert.Equal(new[] { "Nr rozliczenia;Nr dokumentu;Data;Potwierdzenie UC;Opis dokumentu;", "7;KOR/7;2024-11-05;;\"Korekta; część 2\";" },
+                await CsvAsync(browser, "/UCZ/Settlement/CSV?SearchRozlNrDok=KOR"));
         }
 
         [Fact]

@@ -62,9 +62,11 @@ namespace velveLix.Classess
                     else
                     {
                         // Values are joined with commas unless they follow an opening bracket.
-                        // Lines without "=" return "", so "end"-like lines that were not replaced
-                        // still add a stray comma.
+                        // Lines without "=" (an empty line, a stray "end") return "" and add
+                        // nothing.
                         string jsmybe = JDane(lista[i]);
+                        if (jsmybe == "")
+                            continue;
                         if (sb.ToString().EndsWith("[") || sb.ToString().EndsWith("{"))
                             sb.Append("\r\n" + jsmybe);
                         else
@@ -78,8 +80,7 @@ namespace velveLix.Classess
 
         /// <summary>
         /// Scans forward from start, counting nested "object" lines, and returns the index of the
-        /// "end" that closes the current level, or -1 if none does. Any line that merely contains
-        /// "end" counts as a closer.
+        /// "end" line that closes the current level, or -1 if none does.
         /// </summary>
         private static int UstalIndexZamkniecia(List<string> lista, int start)
         {
@@ -88,7 +89,7 @@ namespace velveLix.Classess
             {
                 if (lista[i].StartsWith("object"))
                     licz++;
-                else if (lista[i].Contains("end"))
+                else if (lista[i].Equals("end"))
                 {
                     if (licz == 0)
                         return i;
@@ -117,9 +118,10 @@ namespace velveLix.Classess
                 if (para[1].Contains("#13#10"))
                     para[1] = para[1].Replace("#13#10", " ");
                 // Outer double quotes are stripped before the inner ones are escaped, so they are
-                // not doubled.
+                // not doubled. Backslashes are escaped first, so a path such as C:\Dane stays valid.
                 if (para[1].StartsWith("\"") && para[1].EndsWith("\"") && para[1].Length > 1)
                     para[1] = para[1].Substring(1, para[1].Length - 2);
+                para[1] = para[1].Replace("\\", "\\\\");
                 if (para[1].IndexOf('"') != -1)
                 {
                     para[1] = para[1].Replace("\"", "\\\"");

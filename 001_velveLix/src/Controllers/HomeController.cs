@@ -64,9 +64,9 @@ namespace velveLix.Controllers
             d["Request.Host"] = HttpContext.Request.Host.ToString();
             d["StatusCode"] = HttpContext.Response.StatusCode.ToString();
             d["User-Agent"] = HttpContext.Request.Headers["User-Agent"].ToString();
-            // RemoteIpAddress can be null, for example on in-process test hosts, and then ToString
-            // throws.
-            d["RemoteIpAddress"] = HttpContext.Connection.RemoteIpAddress.ToString();
+            // RemoteIpAddress can be null, for example on in-process test hosts; the entry is then
+            // left empty.
+            d["RemoteIpAddress"] = HttpContext.Connection.RemoteIpAddress?.ToString();
 
             string uid = "Unknown";
             if (User.Identity.IsAuthenticated == true)

@@ -185,10 +185,9 @@ namespace velveLix.Areas.UCZ.Services
 
 				if (searchDataEwidZglOdField.HasValue && searchDataEwidZglDoField.HasValue)
 				{
-					// When both bounds are set, the upper bound keeps its time of day, so a "do"
-					// date parsed without a time only matches cases registered exactly at midnight
-					// of that day or earlier.
-					query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC <= dataDo);
+					// The upper bound takes the whole day, so cases registered later on that day
+					// are included.
+					query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
 				} 
 				else if (searchDataEwidZglOdField.HasValue && !searchDataEwidZglDoField.HasValue)
 				{
@@ -196,9 +195,8 @@ namespace velveLix.Areas.UCZ.Services
 				} 
 				else
 				{
-					// With only the upper bound set, dataDo is truncated to midnight, so cases
-					// registered later on that same day are excluded.
-					query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC <= dataDo.Date);
+					// With only the upper bound set, it takes the whole day as well.
+					query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
 				}
 			}
 
@@ -340,13 +338,13 @@ namespace velveLix.Areas.UCZ.Services
 				if (string.IsNullOrEmpty(csvDateFormat)) csvDateFormat = GetDataFormatString(item.GetType(), nameof(ImportCaseVM.DATA_EWID_ZGLOSZENIA_UC));
 
 
-				// Fields are joined with ";" without quoting, so a value containing ";" or a line
-				// break shifts the columns. WLASCICIEL must be loaded, which the Include in
+				// Text fields are quoted where they hold ";", a quote or a line break, so the
+				// columns keep their places. WLASCICIEL must be loaded, which the Include in
 				// GetListAsync provides.
 				csv.AppendLine($"{item.ID_PREAM_PRZYWOZOWEJ};" +
-					$"{item.NR_SPEC_PRZYWOZOWEJ};" +
-					$"{item.NR_EWID_ZGLOSZENIA_UC};" +
-					$"{item.WLASCICIEL.SKROT};" +
+					$"{item.NR_SPEC_PRZYWOZOWEJ.ToCsvField()};" +
+					$"{item.NR_EWID_ZGLOSZENIA_UC.ToCsvField()};" +
+					$"{item.WLASCICIEL.SKROT.ToCsvField()};" +
 					$"{item.DoRealizacjiTxt};" +
 					$"{item.WALUTA};" +
 
@@ -354,7 +352,7 @@ namespace velveLix.Areas.UCZ.Services
 					$"{item.WartoscPoczatkowa};" +
 					$"{item.MasaNettoPoczatkowa};" +
 					$"{item.KRAJ_WYSYLKI_EKSPORTU};" +
-					$"{item.WARUNKI_DOSTAWY};" +
+					$"{item.WARUNKI_DOSTAWY.ToCsvField()};" +
 
 					$"{string.Format(csvDateFormat, item.DATA_EWID_ZGLOSZENIA_UC)};");
 			}

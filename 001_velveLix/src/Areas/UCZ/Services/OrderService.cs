@@ -190,9 +190,9 @@ namespace velveLix.Areas.UCZ.Services
 
                 if (searchDataEwidZglOdField.HasValue && searchDataEwidZglDoField.HasValue)
                 {
-                    // With both bounds the range includes both ends. If "od" is later than "do",
-                    // nothing is found.
-                    data = data.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC <= dataDo);
+                    // With both bounds the range includes both ends, the upper one the whole day. If
+                    // "od" is later than "do", nothing is found.
+                    data = data.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
                 }
                 else if (searchDataEwidZglOdField.HasValue && !searchDataEwidZglDoField.HasValue)
                 {
@@ -200,7 +200,7 @@ namespace velveLix.Areas.UCZ.Services
                 }
                 else
                 {
-                    data = data.Where(x => x.DATA_EWID_ZGLOSZENIA_UC <= dataDo.Date);
+                    data = data.Where(x => x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
                 }
             }
             
@@ -334,12 +334,12 @@ namespace velveLix.Areas.UCZ.Services
 
                 // Each row holds 14 values in header order: 6 in the first group, the date counted
                 // among them, then 7, then the confirmation date. Every value is followed by a
-                // semicolon.
+                // semicolon; text values are quoted where they hold one, a quote or a line break.
                 s.AppendLine(
-                    string.Format("{0};{1};{2};{3};{4};{5};", avm.Id, avm.NRZLECENIA, avm.NR_EWID_ZGLOSZENIA_UC,
-                        string.Format(formatMailDate, avm.DATA_EWID_ZGLOSZENIA_UC), avm.Zamkniety, avm.WLASCICIEL) +
+                    string.Format("{0};{1};{2};{3};{4};{5};", avm.Id, avm.NRZLECENIA.ToCsvField(), avm.NR_EWID_ZGLOSZENIA_UC.ToCsvField(),
+                        string.Format(formatMailDate, avm.DATA_EWID_ZGLOSZENIA_UC), avm.Zamkniety, avm.WLASCICIEL.ToCsvField()) +
                     string.Format("{0};{1};{2};{3};{4};{5};{6};",
-                        avm.ODBIORCA, avm.KodKrajuWys, avm.Waluta, avm.Kurs, avm.PROCEDURA, avm.NrFakturyZewn, avm.Nr_Potw_Wyw) +
+                        avm.ODBIORCA.ToCsvField(), avm.KodKrajuWys, avm.Waluta, avm.Kurs, avm.PROCEDURA, avm.NrFakturyZewn.ToCsvField(), avm.Nr_Potw_Wyw.ToCsvField()) +
                     string.Format(formatDHLDate, avm.Data_Potw_Wyw) + ";"
                 );
             }
@@ -381,15 +381,15 @@ namespace velveLix.Areas.UCZ.Services
             if (vm?.PREAM_WYWOZOWA != null)
                 foreach(ExportCaseVM psg in vm?.PREAM_WYWOZOWA)
                 {
-                    s.AppendLine(psg.Id + ";" + psg.NR_SPEC_WYWOZOWEJ + ";" + psg.SYMBOL + ";" + psg.NAZWA + ";" + psg.KODPCN + ";" + 
+                    s.AppendLine(psg.Id + ";" + psg.NR_SPEC_WYWOZOWEJ.ToCsvField() + ";" + psg.SYMBOL.ToCsvField() + ";" + psg.NAZWA.ToCsvField() + ";" + psg.KODPCN + ";" + 
                         psg.KOD_KRAJU_POCHODZENIA + ";" + string.Format("{0};{1};{2};{3};{4};{5};{6}", psg.ILOSC, psg.JednMiary, psg.WARTPOWIEZONATOW, psg.MASA_NETTO, psg.MASA_BRUTTO, 
-                        psg.NrPartii, psg.SWIADECTWO_POCHODZENIA) + ";;;;;;;;;;;");
+                        psg.NrPartii.ToCsvField(), psg.SWIADECTWO_POCHODZENIA.ToCsvField()) + ";;;;;;;;;;;");
                     if (psg.TOWARY != null) 
                     {
                         foreach (ExportCaseCommodityVM tow in psg.TOWARY)
                         {
-                            s.AppendLine(";;;;;;;;;;;;;" + tow.Symbol + ";" + tow.NAZWA_TOWARU_1 + ";" + tow.KODPCN + ";" + tow.NR_FAKTURY + ";" +
-                                tow.KOD_KRAJU_POCHODZENIA + ";" + String.Format("{0};{1};{2};{3};{4};", tow.ILOSC, tow.WARTOSC, tow.TOWAR?.JEDNOSTKA_MIARY, tow.TOWAR?.NR_KONTENERA, tow.TOWAR?.PARTIA));
+                            s.AppendLine(";;;;;;;;;;;;;" + tow.Symbol.ToCsvField() + ";" + tow.NAZWA_TOWARU_1.ToCsvField() + ";" + tow.KODPCN + ";" + tow.NR_FAKTURY.ToCsvField() + ";" +
+                                tow.KOD_KRAJU_POCHODZENIA + ";" + String.Format("{0};{1};{2};{3};{4};", tow.ILOSC, tow.WARTOSC, tow.TOWAR?.JEDNOSTKA_MIARY, tow.TOWAR?.NR_KONTENERA.ToCsvField(), tow.TOWAR?.PARTIA.ToCsvField()));
                         }
                     }
                 }

@@ -134,10 +134,8 @@ namespace velveLix.Areas.UCZ.Services
 
                 if (searchRozlDataOdField.HasValue && searchRozlDataDoField.HasValue)
                 {
-                    // The upper bound is used with its time part, so a date-only value keeps only
-                    // settlements up to midnight at the start of that day, e.g. "2020-05-10"
-                    // includes 10 May 00:00 but not 10 May 14:00.
-                    query = query.Where(x => x.DATAROZLICZ >= dataOd.Date && x.DATAROZLICZ <= dataDo);
+                    // The upper bound takes the whole day, e.g. "2020-05-10" includes 10 May 14:00.
+                    query = query.Where(x => x.DATAROZLICZ >= dataOd.Date && x.DATAROZLICZ < dataDo.Date.AddDays(1));
                 }
                 else if (searchRozlDataOdField.HasValue && !searchRozlDataDoField.HasValue)
                 {
@@ -145,7 +143,7 @@ namespace velveLix.Areas.UCZ.Services
                 }
                 else
                 {
-                    query = query.Where(x => x.DATAROZLICZ <= dataDo.Date);
+                    query = query.Where(x => x.DATAROZLICZ < dataDo.Date.AddDays(1));
                 }
             }
                         
@@ -215,11 +213,10 @@ namespace velveLix.Areas.UCZ.Services
                     }
                 }
                 
-                // Fields are joined with semicolons and not quoted, so a semicolon inside a number
-                // or description shifts the columns; POTWIERDZENIE must have a value, or reading
-                // .Value throws.
-                csv.AppendLine($"{item.IDROZLICZ};{item.NRDOKUMENTU};{string.Format(formatDATAROZLICZ, item.DATAROZLICZ)};" +
-                    ((UCZConsts.ConfirmationState)item.POTWIERDZENIE.Value).GetDisplayName() + ";" + item.OPISROZLICZ + ";");
+                // The number and description are quoted where they hold a semicolon, a quote or a
+                // line break; a settlement with no confirmation value leaves that cell empty.
+                csv.AppendLine($"{item.IDROZLICZ};{item.NRDOKUMENTU.ToCsvField()};{string.Format(formatDATAROZLICZ, item.DATAROZLICZ)};" +
+                    ((UCZConsts.ConfirmationState?)item.POTWIERDZENIE)?.GetDisplayName() + ";" + item.OPISROZLICZ.ToCsvField() + ";");
             }
 
             // UTF8Encoding without arguments writes no byte order mark, only the encoded text.
