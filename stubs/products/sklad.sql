@@ -240,7 +240,7 @@ INSERT INTO "PREAM_PRZYWOZOWA" ("ID_PREAM_PRZYWOZOWEJ", "NR_SPEC_PRZYWOZOWEJ", "
     (2, 'SP/2/2020', '20PL0002', '2020-04-20', NULL, 'DEF', 'QRS', 'QRS Inc.', 'US', 'Boston', 'SADU2', 6, 1, -1, 'USD', 3.9, 3, 'US', 'CIF', '7100'),
     (3, 'SP/3/2020', '20PL0003', '2020-05-05', 1, 'ABC', 'XYZ', 'XYZ GmbH', 'DE', 'Berlin', 'SADU3', 4, 0, 1, 'EUR', 4.4, 120, 'DE', 'FCA', '7100'),
     (4, 'SP/4/2020', '20PL0004', '2020-06-10', 2, 'GHI', 'QRS', 'QRS Inc.', 'US', 'Boston', NULL, 0, NULL, 0, 'USD', 3.8, 12, 'US', 'EXW', '7100'),
-    (5, 'SP/5/2020', '20PL0005', '2020-07-01', 1, 'ABC', 'XYZ', 'XYZ GmbH', 'DE', 'Berlin', 'SADU5', 3, 0, 5, 'EUR', 4.4, 40, 'DE', 'DAP', '7100'),
+    (5, 'SP/5/2020', '20PL0005', '2020-07-01 10:00', 1, 'ABC', 'XYZ', 'XYZ GmbH', 'DE', 'Berlin', 'SADU5', 3, 0, 5, 'EUR', 4.4, 40, 'DE', 'DAP', '7100'),
     (6, 'SP/6/2020', '20PL0006', '2020-08-15', 2, 'GHI', 'XYZ', 'XYZ GmbH', 'DE', 'Berlin', 'SADU6', 7, 1, -1, 'EUR', 4.5, 1, 'DE', 'FCA', '7100');
 
 INSERT INTO "SPRAWY" ("ID_SPRAWY", "NR_ZABEZPIECZENIA", "NR_SPEC_PRZYW") VALUES
@@ -266,7 +266,7 @@ INSERT INTO "PREAM_WYWOZOWA" ("ID_PREAM_WYWOZOWEJ", "NR_SPEC_WYWOZOWEJ", "NR_EWI
     "WARUNKI_DOSTAWY", "ID_ZLECENIA", "SYMBOL", "NAZWA", "JednMiary") VALUES
     (100, 'SW/1', '20PL0100', '2020-04-01', 'ABC', 'ABC', 'KLIENT', 'SADW1', 4, 0, 1, 200, 100, 'EUR', 4.4, 'CN', 'P1', 'EXW', NULL, 'SYM-A', 'Śruby', 'szt'),
     (101, 'SW/2', '20PL0101', '2020-05-20', 'ABC', 'ABC', 'HURT', 'SADW2', 2, 1, -1, 50, 30, 'EUR', 4.4, 'DE', 'P4', 'EXW', NULL, 'SYM-A', 'Śruby', 'szt'),
-    (102, 'SW/3', '20PL0102', '2020-06-01', 'DEF', 'DEF', 'KLIENT', 'SADW3', 6, 1, -1, 30, 3, 'USD', 3.9, 'US', 'P3', 'FCA', NULL, 'SYM-D', 'Wkręty', 'szt'),
+    (102, 'SW/3', '20PL0102', '2020-06-01 11:00', 'DEF', 'DEF', 'KLIENT', 'SADW3', 6, 1, -1, 30, 3, 'USD', 3.9, 'US', 'P3', 'FCA', NULL, 'SYM-D', 'Wkręty', 'szt'),
     (103, 'SW/4', '20PL0103', '2020-09-01', 'GHI', 'GHI', 'SKLEP', NULL, 0, 0, 2, 10, 1, 'EUR', 4.5, 'DE', 'P7', 'EXW', NULL, 'SYM-G', 'Uszczelki', 'szt'),
     (104, 'SW/5', '20PL0104', '2020-10-01', 'ABC', 'XYZ', 'HURT', 'SADW5', 3, 0, 0, 80, 40, 'EUR', 4.5, 'CN', 'P1', 'EXW', NULL, 'SYM-A', 'Śruby', 'szt'),
     (105, 'SW/6', '20PL0105', '2020-11-01', 'ABC', 'ABC', 'KLIENT', 'SADW6', 5, 0, 3, 30, 7, 'EUR', 4.5, 'DE', 'P1', 'DAP', NULL, NULL, NULL, 'szt');

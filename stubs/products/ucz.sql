@@ -269,7 +269,7 @@ INSERT INTO "TOWARY" ("ID_TOWARU", "NREWIDZGLOSZENIAUCSP", "DATAEWIDZGLOSZENIAUC
 (14, 'OGL4/2024', '2024-07-01', 1, 'Klucz', 'S-500', 4, 30, 25, 25, 'P4', 300, 15, 16, '82041100', 'FV/P/4', 2, 'GB', '100', 1, '2024-10-31', 'EXW', 'EUR', 'szt', 69, 6),
 (15, 'OGL5/2024', '2024-08-01', 1, 'Śruba', 'S-100', 5, 10, 8, 8, 'P5', 100, 5, 5.5, '73181590', 'FV/P/5', 1, 'DE', '100', 1, '2024-11-30', 'FCA', 'EUR', 'szt', 23, 2),
 (16, 'OGL6/2024', '2024-09-02', 1, 'Nit', 'S-600', 6, 5, 4, 4, 'P6', 50, 0.5, 0.6, '73182300', 'FV/P/6', 1, 'GB', '100', 1, '2024-09-30', 'EXW', 'EUR', 'szt', 11.5, 1),
-(17, 'OGL6/2024', '2024-09-02', 2, 'Zawias', 'S-700', 6, 8, 8, 8, 'P6', 80, 4, 4.5, '83021000', 'FV/P/6', 1, 'GB', '200', 2, '2024-08-31', 'EXW', 'EUR', 'szt', 18.4, 1.6);
+(17, 'OGL6/2024', '2024-09-02 08:00', 2, 'Zawias', 'S-700', 6, 8, 8, 8, 'P6', 80, 4, 4.5, '83021000', 'FV/P/6', 1, 'GB', '200', 2, '2024-08-31', 'EXW', 'EUR', 'szt', 18.4, 1.6);
 
 -- Closings (orders), their export cases and the goods each export took.
 INSERT INTO "ZLECENIA" ("ID_ZLECENIA", "NR_EWID_ZGLOSZENIA_UC", "WLASCICIEL", "ODBIORCA", "NRZLECENIA", "PROCEDURA", "DATA_EWID_ZGLOSZENIA_UC",

@@ -161,6 +161,8 @@ namespace velveLix.Tests
 
             Assert.Equal(2, Rows(await browser.GetPageAsync("/SKLAD/ExportCase?SearchStatus=2")));
             Assert.Equal(1, Rows(await browser.GetPageAsync("/SKLAD/ExportCase?Search=sadw5")));
+            // 'Do' takes the whole day: SW/3 was registered at 11:00 on 1 June.
+            Assert.Equal(3, Rows(await browser.GetPageAsync("/SKLAD/ExportCase?SearchExpDataEwidZglDo=2020-06-01")));
         }
 
         [Fact]

@@ -159,6 +159,7 @@ namespace velveLix.Tests
                 "Suma na stronie 110,00000 68,00000 68,00000 1100,00 55,00000 60,50000 170,00" }, rows.Select(x => Regex.Replace(x, "^\\d+ ", "")));
             Assert.Contains("S-700", Rows(await browser.GetPageAsync(Url("/UCZ/Commodity?SearchNrPozycjiObj=2")))[0]);
             Assert.Contains("S-700", Rows(await browser.GetPageAsync(Url("/UCZ/Commodity?SearchNAZWA_TOWARU=zawias&SearchDataEwidZglOd=2024-09-01")))[0]);
+            Assert.Contains("S-700", Rows(await browser.GetPageAsync(Url("/UCZ/Commodity?SearchNAZWA_TOWARU=zawias&SearchDataEwidZglDo=2024-09-02")))[0]);
 
             var csv = await CsvAsync(browser, "/UCZ/Commodity/CSV?Search=s-100");
             Assert.Equal(new[] { "Id towaru;Symbol;Nazwa towaru;Nr ewidencji zgłoszenia;Właściciel;Partia;Ilość początkowa;Aktualny stan;Wolne;Wartość;Masa netto;Masa brutto;Należność;",

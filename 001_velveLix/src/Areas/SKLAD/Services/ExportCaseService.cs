@@ -187,14 +187,14 @@ namespace velveLix.Areas.SKLAD.Services
                     }
                 }
 
-                // The upper bound is inclusive. A date with no time part matches cases registered
-                // at midnight of that day.
+                // The upper bound is inclusive and takes its whole day, so cases registered later
+                // on that day are listed.
                 if (searchDataEwidZglOdField.HasValue && searchDataEwidZglDoField.HasValue)
-                    query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC <= dataDo);
+                    query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
                 else if (searchDataEwidZglOdField.HasValue && !searchDataEwidZglDoField.HasValue)
                     query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date);
                 else
-                    query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC <= dataDo.Date);
+                    query = query.Where(x => x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
             }
 
             if (searchStatusField.HasValue)

@@ -193,8 +193,8 @@ namespace velveLix.Areas.SKLAD.Services
                 if (searchDataEwidZglOdField.HasValue && searchDataEwidZglDoField.HasValue) 
                     {
                     // A bound given as a bare date is midnight, so a 15 March lower bound starts
-                    // at 00:00 that day.
-                    dbQuery = dbQuery.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC <= dataDo);
+                    // at 00:00 that day; the upper bound takes its whole day.
+                    dbQuery = dbQuery.Where(x => x.DATA_EWID_ZGLOSZENIA_UC >= dataOd.Date && x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
                     }
                 else if (searchDataEwidZglOdField.HasValue && !searchDataEwidZglDoField.HasValue)
                     {
@@ -202,7 +202,7 @@ namespace velveLix.Areas.SKLAD.Services
                     } 
                 else
                     {
-                    dbQuery = dbQuery.Where(x => x.DATA_EWID_ZGLOSZENIA_UC <= dataDo.Date);
+                    dbQuery = dbQuery.Where(x => x.DATA_EWID_ZGLOSZENIA_UC < dataDo.Date.AddDays(1));
                     }
                 }
 

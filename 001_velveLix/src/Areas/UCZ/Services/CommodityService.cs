@@ -141,7 +141,7 @@ namespace velveLix.Areas.UCZ.Services
                 if (name == SearchDataEwidZglOd)
                     query = query.Where(x => x.DATAEWIDZGLOSZENIAUCSP >= date);
                 else
-                    query = query.Where(x => x.DATAEWIDZGLOSZENIAUCSP <= date);
+                    query = query.Where(x => x.DATAEWIDZGLOSZENIAUCSP < date.AddDays(1));
             }
 
             if (customerFilter.Count > 0)
