@@ -87,17 +87,20 @@ CREATE INDEX "IX_Upowaznienia_GuidFirmy" ON "Upowaznienia" ("GuidFirmy");
 
 INSERT INTO "Firmy" ("ID_FIRMY", "GuidFirmy", "SKROT", "NAZWA", "OPIS1", "KRAJ", "KOD", "MIEJSCOWOSC", "ULICA", "NIP", "TIN", "EORI", "REGON", "REPREZPDR", "RODZKON", "RODZAJWERYFIKACJI", "DATAWERYF") VALUES
 (1, 'G-1', 'ODB1', 'Odbiorca Polska Sp. z o.o.', 'Stały klient', 'PL', '00-001', 'Warszawa', 'Prosta 1', '5250000000', NULL, 'PL5250000000', '010000000', 1, 'V', 1, '2024-01-05 09:00:00'),
-(2, 'G-2', 'FTL', 'Foreign Trading Ltd', NULL, 'DE', '10115', 'Berlin', 'Hauptstrasse 5', NULL, 'DE123', NULL, NULL, 0, 'C', NULL, NULL);
+(2, 'G-2', 'FTL', 'Foreign Trading Ltd', NULL, 'DE', '10115', 'Berlin', 'Hauptstrasse 5', NULL, 'DE123', NULL, NULL, 0, 'C', NULL, NULL),
+(3, 'G-3', 'SKL3', 'Skład "Trzeci"; Łódź', NULL, 'PL', '90-001', 'Łódź', 'Piotrkowska 3', '7250000000', NULL, NULL, NULL, NULL, NULL, NULL, NULL);
 
 INSERT INTO "Upowaznienia" ("IdUpow", "NumerUpow", "TypUpow", "RodzUpow", "OdKiedy", "DoKiedy", "ZarWPUESC", "NrUpoWnioskORejestr", "Uwagi", "GuidFirmy") VALUES
 (1, 'UPO/2024/1', 1, 1, '2024-01-01', '2099-12-31', 1, 'UPO-W/1', 'Do odwołania', 'G-1'),
-(2, 'UPO/2023/7', 0, 2, '2023-03-01', NULL, NULL, NULL, NULL, 'G-1');
+(2, 'UPO/2023/7', 0, 2, '2023-03-01', NULL, NULL, NULL, NULL, 'G-1'),
+(3, 'UPO/2024/3', 1, NULL, NULL, NULL, NULL, NULL, NULL, 'G-3');
 
 INSERT INTO "POZWOLENIAPROCUPR" ("ID", "NUMERPOZW", "TYPPOZW", "GUIDFIRMY", "WAZNEOD", "WAZNEDO", "ZWOLZPWD", "UCPOZWOLENIA", "UCNADZORUJACY") VALUES
-(1, 'PZW/2024/1', 'SK', 'G-1', '2024-01-01', '2026-12-31', 1, '441000', '441010');
+(1, 'PZW/2024/1', 'SK', 'G-1', '2024-01-01', '2026-12-31', 1, '441000', '441010'),
+(2, 'PZW/2024/3', 'SK', 'G-3', '2024-01-01', '2026-12-31', 1, '441000', '441010');
 
 DO $$ BEGIN
-    PERFORM setval(pg_get_serial_sequence('"Firmy"', 'ID_FIRMY'), 2);
-    PERFORM setval(pg_get_serial_sequence('"Upowaznienia"', 'IdUpow'), 2);
-    PERFORM setval(pg_get_serial_sequence('"POZWOLENIAPROCUPR"', 'ID'), 1);
+    PERFORM setval(pg_get_serial_sequence('"Firmy"', 'ID_FIRMY'), 3);
+    PERFORM setval(pg_get_serial_sequence('"Upowaznienia"', 'IdUpow'), 3);
+    PERFORM setval(pg_get_serial_sequence('"POZWOLENIAPROCUPR"', 'ID'), 2);
 END $$;

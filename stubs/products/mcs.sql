@@ -158,10 +158,14 @@ INSERT INTO "MCSPRZESYLKI" ("IdtowaruMc", "NumerPrzesylki", "NumerDodatkowy", "I
 
 INSERT INTO "MCSPRZYJECIA" ("IDPRZYJECIAMC", "IDTOWARMC", "ILOSCPACZEKFAKT", "WAGABRUTTOFAKT", "NRDOKWPROW", "MOMENTPRZYJECIAMO", "DATAPRZYJECIANAMC", "TypDSK", "StatusZglosz", "GUID_DSK") VALUES
 (1001, 101, 3, 12.3, 'PWD/1', '2024-01-10 08:00:00', '2024-01-10 08:30:00', 2, 3, 'd1'),
-(1002, NULL, 1, 1.0, 'PWD/BEZ', NULL, '2024-01-11 09:00:00', NULL, NULL, NULL);
+(1002, NULL, 1, 1.0, 'PWD/BEZ', NULL, '2024-01-11 09:00:00', NULL, NULL, NULL),
+(1003, 102, 2, 20.0, 'PWD/2', '2024-02-01 08:00:00', '2024-02-01 08:30:00', 2, 8, 'd2'),
+(1004, 102, 3, 20.0, 'PWD/3', '2024-02-02 08:00:00', '2024-02-02 08:30:00', NULL, NULL, '');
 
 INSERT INTO "MCSWYDANIA" ("IDWYDANIEMC", "IDTOWARMC", "ILOSCPACZEKWYDANA", "WAGABRUTTOWYDANA", "NRDOKWYPROW", "DATAWYDANIAZMC", "MOMENTZATWDOWYD", "TypStatZglosz", "StatusZglosz", "GUID_SAD") VALUES
-(2001, 101, 1, 4.1, 'SAD/1', '2024-01-20 09:00:00', '2024-01-19 15:00:00', 9, 1, 's1');
+(2001, 101, 1, 4.1, 'SAD/1', '2024-01-20 09:00:00', '2024-01-19 15:00:00', 9, 1, 's1'),
+(2002, 102, 2, 20.0, 'SAD/2', '2024-02-05 09:00:00', '2024-02-04 15:00:00', 9, 25, 's2'),
+(2003, 102, 3, 20.0, 'SAD/3', '2024-02-06 09:00:00', NULL, NULL, NULL, NULL);
 
 INSERT INTO "MCSKomunikaty" ("IDKomunikatu", "IDTowaru", "Kod", "Opis", "Data", "Login") VALUES
 (9, 101, 'K09', 'Przyjęto na magazyn', '2024-01-10 08:30:00', 'jan'),
@@ -180,8 +184,8 @@ INSERT INTO "Upowaznienia" ("IdUpow", "NumerUpow", "TypUpow", "RodzUpow", "OdKie
 DO $$ BEGIN
     PERFORM setval(pg_get_serial_sequence('"MCSFIRMYNOTES"', 'IDFIRMYNOTES'), 4);
     PERFORM setval(pg_get_serial_sequence('"MCSPRZESYLKI"', 'IdtowaruMc'), 102);
-    PERFORM setval(pg_get_serial_sequence('"MCSPRZYJECIA"', 'IDPRZYJECIAMC'), 1002);
-    PERFORM setval(pg_get_serial_sequence('"MCSWYDANIA"', 'IDWYDANIEMC'), 2001);
+    PERFORM setval(pg_get_serial_sequence('"MCSPRZYJECIA"', 'IDPRZYJECIAMC'), 1004);
+    PERFORM setval(pg_get_serial_sequence('"MCSWYDANIA"', 'IDWYDANIEMC'), 2003);
     PERFORM setval(pg_get_serial_sequence('"MCSKomunikaty"', 'IDKomunikatu'), 10);
     PERFORM setval(pg_get_serial_sequence('"MCSBazaKom"', 'IDKomunikatuMC'), 1);
     PERFORM setval(pg_get_serial_sequence('"Firmy"', 'ID_FIRMY'), 1);

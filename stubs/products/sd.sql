@@ -120,7 +120,8 @@ INSERT INTO "TypyDokumentow" ("Idtdok", "Nazwa") VALUES (1, 'Faktura'), (2, 'Umo
 INSERT INTO "Dokumenty" ("Iddok", "Numer", "Status", "Stan", "Idtdok", "DataWaznosci", "Zablokowany", "Nierozpoznany", "Opis", "CechyTekstowo", "Cechy") VALUES
 (1, 'FV/2024/001', 2, 1, 1, '2025-12-31', false, false, 'Faktura zakupu', 'Kontrahent: ACME; Kwota: 100', E'object TListaPolDodSkladDok\r\nobject\r\nNazwaPola=''Kontrahent''\r\nWartoscPola=''ACME''\r\nend\r\nobject\r\nNazwaPola=''Kwota''\r\nWartoscPola=''100''\r\nend\r\nend'),
 (2, 'UM/7/2024', 1, 2, 2, NULL, true, false, NULL, NULL, NULL),
-(3, 'X-3', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, E'object TListaPolDodSkladDok\r\nobject\r\nNazwaPola=''Kontrahent''');
+(3, 'X-3', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, E'object TListaPolDodSkladDok\r\nobject\r\nNazwaPola=''Kontrahent'''),
+(4, 'FV;2024;"4"', 1, 2, 1, NULL, false, false, NULL, NULL, NULL);
 
 INSERT INTO "TypyLokalizacji" ("Idtlok", "Nazwa") VALUES (1, 'Dysk'), (4, 'Baza danych');
 
@@ -128,7 +129,8 @@ INSERT INTO "Lokalizacje" ("Idlok", "Nazwa", "Idtlok", "Priorytet", "TylkoOdczyt
 (1, 'Archiwum DB', 4, 1, false, false, 1073741824, 1536, 3),
 (2, 'Dysk sieciowy', 1, 2, true, false, NULL, NULL, 0),
 (3, 'Zablokowana DB', 4, 3, false, true, 1048576, 512, 1),
-(4, 'Bez typu', NULL, 4, false, false, NULL, NULL, 0);
+(4, 'Bez typu', NULL, 4, false, false, NULL, NULL, 0),
+(5, 'Archiwum; "Nowe"', 1, 5, false, false, NULL, NULL, 0);
 
 -- File 13 has a row in PlikLokBaza without content.
 INSERT INTO "Pliki" ("Idpliku", "Nazwa", "Rozmiar", "Opis", "Idlok", "Idwlok", "Rozsz") VALUES
@@ -150,9 +152,9 @@ INSERT INTO "DokPlik" ("IddokPlik", "Iddok", "Idpliku") VALUES (1, 1, 10), (2, 1
 INSERT INTO "DokLink" ("IddokLink", "Iddok", "Idlinku") VALUES (1, 1, 1);
 
 SELECT setval(pg_get_serial_sequence('"TypyDokumentow"', 'Idtdok'), 2);
-SELECT setval(pg_get_serial_sequence('"Dokumenty"', 'Iddok'), 3);
+SELECT setval(pg_get_serial_sequence('"Dokumenty"', 'Iddok'), 4);
 SELECT setval(pg_get_serial_sequence('"TypyLokalizacji"', 'Idtlok'), 4);
-SELECT setval(pg_get_serial_sequence('"Lokalizacje"', 'Idlok'), 4);
+SELECT setval(pg_get_serial_sequence('"Lokalizacje"', 'Idlok'), 5);
 SELECT setval(pg_get_serial_sequence('"Pliki"', 'Idpliku'), 13);
 SELECT setval(pg_get_serial_sequence('"PlikLokBaza"', 'IdplikLokBaza'), 103);
 SELECT setval(pg_get_serial_sequence('"Linki"', 'Idlinku'), 1);

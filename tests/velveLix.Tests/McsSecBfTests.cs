@@ -3,6 +3,11 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Identity;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using velveLix.Areas.Configuration.Models;
+using velveLix.Data;
 using Xunit;
 using static velveLix.Classess.Consts;
 
@@ -109,6 +114,46 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task A_user_with_only_the_shipment_list_role_may_not_export_the_movements_of_a_shipment()
+        {
+            await SignedInAsync();
+            using (var scope = _app.Services.CreateScope())
+            {
+                var context = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>();
+                var group = new Areas.Configuration.Models.Group { Name = "MCS lista przesyłek" };
+                context.Groups.Add(group);
+                context.Add(new GroupDatabaseConnection { Group = group, DatabaseConnection = await context.DatabaseConnections.SingleAsync(x => x.Identifier == "MCS-A") });
+                await context.SaveChangesAsync();
+                var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+                var user = new ApplicationUser { UserName = "mcs-lista", Email = "mcs-lista@example.test", GroupId = group.Id };
+                Assert.True((await users.CreateAsync(user, "Lista12#a")).Succeeded);
+                Assert.True((await users.AddToRoleAsync(user, "MCSShipmentViewRole")).Succeeded);
+            }
+            var browser = await _app.SignedInAsync("mcs-lista", "Lista12#a");
+
+            Assert.Contains("AWB12345678", await browser.GetPageAsync("/MCS/Shipment?Search=odbiorca"));
+            foreach (var url in new[] { "/MCS/Shipment/Edit/101?CurrentDBC=MCS-A", "/MCS/Shipment/CSVIncDec/101?CurrentDBC=MCS-A" })
+            {
+                var response = await browser.NoRedirect.GetAsync(url);
+                Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+                Assert.Contains("/Identity/Account/AccessDenied", response.Headers.Location.OriginalString);
+            }
+        }
+
+        [Fact]
+        public async Task Shipment_status_icons_come_from_the_newest_movement_that_carries_a_declaration()
+        {
+            var browser = await SignedInAsync();
+
+            // Shipment 102: the newest issue has no SAD and the newest acceptance has an empty DSK
+            // and no PWD; the older ones carry the declarations.
+            var page = await browser.GetPageAsync("/MCS/Shipment?SearchShipmentNo=AWB8765");
+            Assert.Contains("AWB87654321", page);
+            Assert.Contains("src=\"/images/StatusZgloszenia/imgstNCTSPrzybyl.png\"", page);
+            Assert.Contains("src=\"/images/StatusZgloszenia/imgNieLaduj.png\"", page);
+        }
+
+        [Fact]
         public async Task Security_list_pages_filters_and_sorts_the_selected_database()
         {
             var browser = await SignedInAsync();
@@ -176,6 +221,20 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task Firm_list_finds_every_firm_whose_authorisation_or_permit_number_matches()
+        {
+            var browser = await SignedInAsync();
+
+            var page = await browser.GetPageAsync("/BF/Firm?SearchAuthorizationNo=upo/2024");
+            Assert.Contains("Odbiorca Polska Sp. z o.o.", page);
+            Assert.Contains("Skład \"Trzeci\"; Łódź", page);
+
+            page = await browser.GetPageAsync("/BF/Firm?SearchProcedurePermissionNo=pzw/2024");
+            Assert.Contains("Odbiorca Polska Sp. z o.o.", page);
+            Assert.Contains("Skład \"Trzeci\"; Łódź", page);
+        }
+
+        [Fact]
         public async Task Firm_card_shows_the_firm_its_authorisations_and_permits()
         {
             var browser = await SignedInAsync();
@@ -190,6 +249,19 @@ namespace velveLix.Tests
         }
 
         [Fact]
+        public async Task Firm_card_shows_an_authorisation_without_a_kind()
+        {
+            var browser = await SignedInAsync();
+
+            var response = await browser.Client.GetAsync("/BF/Firm/Edit/3?CurrentDBC=BF-A");
+
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            var page = await Browser.TextAsync(response);
+            Assert.Contains("Skład \"Trzeci\"; Łódź", page);
+            Assert.Contains("UPO/2024/3", page);
+        }
+
+        [Fact]
         public async Task Firm_CSV_exports_the_firms_of_every_database()
         {
             var browser = await SignedInAsync();
@@ -200,6 +272,17 @@ namespace velveLix.Tests
             Assert.Equal("ListaFirm.csv", response.Content.Headers.ContentDisposition.FileNameStar);
             Assert.Equal("Baza;Nazwa;Upoważnienie(typ/rodzaj);PDR;Rodzaj kontrahenta;Tin/Nip;Adres;EORI", lines[0]);
             var row = "Odbiorca Polska Sp. z o.o.;Aktualne (Pośrednie, Terminowe);Tak;Firma (osoba krajowa, posiadająca REGON);5250000000;PL, 00-001 Warszawa, Prosta 1;PL5250000000;";
+            Assert.Equal(new[] { "BF-A;" + row, "BF-B;" + row }, lines.Skip(1).OrderBy(x => x));
+        }
+
+        [Fact]
+        public async Task Firm_CSV_quotes_a_name_holding_the_separator_and_a_quote()
+        {
+            var browser = await SignedInAsync();
+
+            var lines = Lines(await browser.Client.GetStringAsync("/BF/Firm/CSV?Search=trzeci&searchKRAJ=pl"));
+
+            var row = "\"Skład \"\"Trzeci\"\"; Łódź\";Nieaktualne (Pośrednie);;;7250000000;PL, 90-001 Łódź, Piotrkowska 3;;";
             Assert.Equal(new[] { "BF-A;" + row, "BF-B;" + row }, lines.Skip(1).OrderBy(x => x));
         }
 

@@ -77,11 +77,11 @@ namespace velveLix.Areas.BF.Extensions
 
             if (result.AktualneUpowaznienie != null)
             {
-                // RodzUpow is cast without a null check, so a null kind fails at this point.
+                // A null kind adds no kind text.
                 result.UpowaznienieTxt = string.Format("{0} ({1})",
                     result.AktualneUpowaznienie.AuthorizationTimeStatus.GetDisplayName(),
                     result.AktualneUpowaznienie.AuthorizationType.GetDisplayName().JoinWithSeparator(
-                        ((BFConsts.AuthorizationKind) result.AktualneUpowaznienie.RodzUpow).GetDisplayName(), ", "));
+                        result.AktualneUpowaznienie.RodzUpow != null ? ((BFConsts.AuthorizationKind) result.AktualneUpowaznienie.RodzUpow).GetDisplayName() : null, ", "));
 
                 if (result.AktualneUpowaznienie.ZarWPUESC != null)
                 {

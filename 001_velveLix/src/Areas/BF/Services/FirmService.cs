@@ -89,15 +89,14 @@ namespace velveLix.Areas.BF.Services
 				{
 					string authorizationNo = field1.Value.ToUpper();
 					var values = context.Authorizations.Where(y => y.NumerUpow.ToUpper().Contains(authorizationNo)).Select(x => x.Firma.ID_FIRMY);
-					// Only the first firm ID whose authorisation number contains the text is
-					// compared, so at most one firm passes this filter for each database.
-					records = records.Where(x => x.ID_FIRMY == values.FirstOrDefault());
+					// Every firm holding an authorisation whose number contains the text passes.
+					records = records.Where(x => values.Contains(x.ID_FIRMY));
 				}
 				if (field2.HasValue)
 				{
 					string permissionNo = field2.Value.ToUpper();
 					var values = context.ProcedurePermissions.Where(y => y.NUMERPOZW.ToUpper().Contains(permissionNo)).Select(x => x.Firma.ID_FIRMY);
-					records = records.Where(x => x.ID_FIRMY == values.FirstOrDefault());
+					records = records.Where(x => values.Contains(x.ID_FIRMY));
 				}
 
 				// Each database returns at most PageSize rows (100), newest ID first; a full page
@@ -127,11 +126,11 @@ namespace velveLix.Areas.BF.Services
 
 			vm = new FirmVM();
 
-			// This sets NotFound but does not return, so the lookup below still runs on this
-			// context.
+			// An unsupported context is not queried.
 			if (PContext.IsSupported == false)
 			{
 				vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, string.Format("Wpis o identyfikatorze {0} nie istnieje.", id));
+				return PrepareVM(vm);
 			}
 
 			// A null id becomes 0 in the query, while the message shows the id as given.
@@ -162,8 +161,9 @@ namespace velveLix.Areas.BF.Services
 			foreach (var item in vm.Items)
 			{
 				var cechy = item.GetCechy();
-				// Every row ends with a separator, so it has one more field than the header.
-				sb.AppendLine(item.DatabaseIdentifier + ";" + item.Nazwa + ";" + cechy.UpowaznienieTxt + ";" + cechy.PDRTxt + ";" + cechy.RodzajKontrahentaTxt + ";" + item.TinNip + ";" + item.DaneTeleadresowe + ";" + item.EORI + ";");
+				// Every row ends with a separator, so it has one more field than the header; free-text
+				// fields are quoted where they hold a separator, a quote or a line break.
+				sb.AppendLine(item.DatabaseIdentifier.ToCsvField() + ";" + item.Nazwa.ToCsvField() + ";" + cechy.UpowaznienieTxt + ";" + cechy.PDRTxt + ";" + cechy.RodzajKontrahentaTxt + ";" + item.TinNip.ToCsvField() + ";" + item.DaneTeleadresowe.ToCsvField() + ";" + item.EORI.ToCsvField() + ";");
 			}
 			return new UTF8Encoding().GetBytes(sb.ToString());
 		}

@@ -71,8 +71,10 @@ namespace velveLix.Areas.MCS.Controllers
         }
 
         /// <summary>
-        /// Exports acceptances and issues for a single shipment; id may be null.
+        /// Exports acceptances and issues for a single shipment; id may be null. Single-shipment
+        /// data needs the details role, as the card does.
         /// </summary>
+        [Authorize(Roles = "MCSShipmentViewDetailsRole")]
         public async Task<FileContentResult> CSVIncDec(int? id)
         {
             byte[] array = await Service.CSVIncDecAsync(id);

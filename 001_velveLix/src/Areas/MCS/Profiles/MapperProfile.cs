@@ -108,9 +108,9 @@ namespace velveLix.Areas.MCS.Profiles
             // Problemy ze zgłoszeniem
             if (shipment.Issues.Count > 0)
             {
-                // An issue with a null GUID_SAD still passes this filter; only an empty string is
-                // excluded. The newest release date wins, and the higher id breaks ties.
-                var iss = shipment.Issues.Where(x => x.GUID_SAD != "")
+                // Only issues carrying a SAD (GUID_SAD neither null nor empty) pass. The newest
+                // release date wins, and the higher id breaks ties.
+                var iss = shipment.Issues.Where(x => !string.IsNullOrEmpty(x.GUID_SAD))
                                         .OrderByDescending(x => x.DATAWYDANIAZMC)
                                         .ThenByDescending(x => x.IDWYDANIEMC).FirstOrDefault();
                 if (iss != null)
@@ -133,10 +133,9 @@ namespace velveLix.Areas.MCS.Profiles
             // Problemy ze zgłoszeniem
             if (shipment.Acceptances.Count > 0)
             {
-                // An acceptance is kept when either GUID is not an empty string, so a null in
-                // either one also passes. The newest intake date wins, and the higher id breaks
-                // ties.
-                var iss = shipment.Acceptances.Where(x => x.GUID_DSK != "" || x.GUID_PWD != "")
+                // An acceptance is kept when either GUID is neither null nor empty. The newest
+                // intake date wins, and the higher id breaks ties.
+                var iss = shipment.Acceptances.Where(x => !string.IsNullOrEmpty(x.GUID_DSK) || !string.IsNullOrEmpty(x.GUID_PWD))
                                         .OrderByDescending(x => x.DATAPRZYJECIANAMC)                        
                                         .ThenByDescending(x => x.IDPRZYJECIAMC).FirstOrDefault();
                 if (iss != null)

@@ -252,8 +252,8 @@ namespace velveLix.Areas.SD.Services
                 if (DataWaznosciDataFormatString.Equals(""))
                     DataWaznosciDataFormatString = GetDataFormatString(item.GetType(), nameof(item.DataWaznosci));
                 builder.AppendLine($"{item.Id};" +
-                    $"{item.Numer};" +
-                    $"{item.DocumentType?.Nazwa};" +
+                    $"{item.Numer.ToCsvField()};" +
+                    $"{item.DocumentType?.Nazwa.ToCsvField()};" +
                     $"{item.DocumentStatus.GetDisplayName()};" +
                     $"{item.DocumentState.GetDisplayName()};" +
                     string.Format(DataWaznosciDataFormatString, item.DataWaznosci) + ";" +

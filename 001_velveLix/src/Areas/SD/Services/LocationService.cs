@@ -139,9 +139,8 @@ namespace velveLix.Areas.SD.Services
             // Dane
             foreach (LocationVM item in vm.Items)
             {
-                // Values are written without quoting, so a semicolon or line break in a name
-                // shifts the columns of that row.
-                sb.AppendLine(item.Id + ";" + item.Nazwa + ";");
+                // The name is quoted where it holds a semicolon, a quote or a line break.
+                sb.AppendLine(item.Id + ";" + item.Nazwa.ToCsvField() + ";");
             }
 
             // The bytes have no byte order mark.
