@@ -197,7 +197,7 @@ namespace velveLix.Tests
             Assert.False(answer.GetProperty("item1").GetBoolean());
             Assert.Contains("password authentication failed", answer.GetProperty("item2").GetString());
             // Not by a user who may only view the connections.
-            var viewer = await AddUserAsync("cfg-podglad-baz", "Podgląd baz", await AddGroupAsync("cfg-Podgląd baz", ApplicationRole.DatabaseConnectionViewRole));
+            await AddUserAsync("cfg-podglad-baz", "Podgląd baz", await AddGroupAsync("cfg-Podgląd baz", ApplicationRole.DatabaseConnectionViewRole));
             var response = await (await _app.SignedInAsync("cfg-podglad-baz", "Haslo123")).PostFormAsync("/Configuration/DatabaseConnection/TestDatabaseConnectionExt", ext, follow: false, tokenFrom: "/Configuration/DatabaseConnection");
             Assert.Contains("/Identity/Account/AccessDenied", response.Headers.Location.OriginalString);
 

@@ -81,7 +81,7 @@ namespace velveLix.Areas.BF.Extensions
                 result.UpowaznienieTxt = string.Format("{0} ({1})",
                     result.AktualneUpowaznienie.AuthorizationTimeStatus.GetDisplayName(),
                     result.AktualneUpowaznienie.AuthorizationType.GetDisplayName().JoinWithSeparator(
-                        result.AktualneUpowaznienie.RodzUpow != null ? ((BFConsts.AuthorizationKind) result.AktualneUpowaznienie.RodzUpow).GetDisplayName() : null, ", "));
+                        ((BFConsts.AuthorizationKind?) result.AktualneUpowaznienie.RodzUpow)?.GetDisplayName(), ", "));
 
                 if (result.AktualneUpowaznienie.ZarWPUESC != null)
                 {
