@@ -1,5 +1,3 @@
-using Microsoft.AspNetCore.Http;
-
 namespace velveLix.Fields
 {
     /// <summary>
