@@ -47,7 +47,7 @@ namespace velveLix
             var appSettings = Configuration.Get<AppSettings>();
 
             // Falls back to 2 seconds when the settings cannot be bound at all.
-            int timeOut = appSettings?.DBCommandTimeoutSeconds.InRange(1, int.MaxValue, 2) ?? 2;
+            int timeOut = appSettings?.DBCommandTimeoutSeconds.InRange(1, int.MaxValue, Consts.DBTimeOutDefaultSeconds) ?? Consts.DBTimeOutDefaultSeconds;
 
             services.AddDbContext<ApplicationDbContext>(options =>
             {
@@ -93,7 +93,7 @@ namespace velveLix
                 .AsPublicImplementedInterfaces(ServiceLifetime.Transient);
 
             // Falls back to 20 minutes when the settings cannot be bound.
-            int sessionTimeoutMinutes = appSettings?.SessionTimeoutMinutes.InRange(1, 43200, 20) ?? 20; // 1 min - 30 days
+            int sessionTimeoutMinutes = appSettings?.SessionTimeoutMinutes.InRange(1, Consts.SessionTimeoutMinutesMax, Consts.SessionTimeoutMinutesDefault) ?? Consts.SessionTimeoutMinutesDefault; // 1 min - 30 days
             services.ConfigureApplicationCookie(options => options.ExpireTimeSpan = TimeSpan.FromMinutes(sessionTimeoutMinutes));
 
             // Background jobs: the licence check and the sending of queued mails.
@@ -144,7 +144,7 @@ namespace velveLix
             });
 
             var appSettings = this.Configuration.Get<AppSettings>();
-            int migrationTimeOut = appSettings?.DBMigrationTimeoutSeconds.InRange(1, int.MaxValue, 2) ?? 2;
+            int migrationTimeOut = appSettings?.DBMigrationTimeoutSeconds.InRange(1, int.MaxValue, Consts.DBTimeOutDefaultSeconds) ?? Consts.DBTimeOutDefaultSeconds;
 
             // Migrations finish before seeding so the seeds find the current schema. Wait blocks
             // startup, and a failure here stops the application from starting.

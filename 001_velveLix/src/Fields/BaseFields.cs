@@ -1,3 +1,4 @@
+using velveLix.Classess;
 using Microsoft.AspNetCore.Http;
 using System;
 using System.Collections.Generic;
@@ -49,7 +50,7 @@ namespace velveLix.Fields
         /// Default upper bound on search text length, matching the default maxLength of the custom
         /// field helpers.
         /// </summary>
-        public int SearchMaxLength { get; set; } = 50;
+        public int SearchMaxLength { get; set; } = Consts.DefSearchMaxLength;
 
         //Custom fileds
         private readonly object customFieldsLocker = new object();
@@ -97,9 +98,9 @@ namespace velveLix.Fields
         /// <summary>
         /// Name must be unique across all custom fields; Dictionary.Add throws on a duplicate name.
         /// </summary>
-        public void AddCustomSearch(string name, string title, CustomFieldTypes type, int minLength = 0, int maxLength = 50) => AddCustomField(name, title, type, CustomFieldCategories.CustomSearch, string.Empty, minLength, maxLength);
-        public void AddAdvancedSearch(string name, string title, CustomFieldTypes type, int minLength = 0, int maxLength = 50) => AddCustomField(name, title, type, CustomFieldCategories.AdvancedSearch, string.Empty, minLength, maxLength);
-        private void AddCustomField(string name, string title, CustomFieldTypes type, CustomFieldCategories customFieldCategory, string defaultValue, int minLength = 0, int maxLength = 50)
+        public void AddCustomSearch(string name, string title, CustomFieldTypes type, int minLength = 0, int maxLength = Consts.DefSearchMaxLength) => AddCustomField(name, title, type, CustomFieldCategories.CustomSearch, string.Empty, minLength, maxLength);
+        public void AddAdvancedSearch(string name, string title, CustomFieldTypes type, int minLength = 0, int maxLength = Consts.DefSearchMaxLength) => AddCustomField(name, title, type, CustomFieldCategories.AdvancedSearch, string.Empty, minLength, maxLength);
+        private void AddCustomField(string name, string title, CustomFieldTypes type, CustomFieldCategories customFieldCategory, string defaultValue, int minLength = 0, int maxLength = Consts.DefSearchMaxLength)
         {
             lock (customFieldsLocker)
                 customFields.Add(name, new CustomField { Name = name, Title = title, CustomFieldType = type, CustomFieldCategory = customFieldCategory, DefaultValue = defaultValue, SearchMinLength = minLength, SearchMaxLength = maxLength });
@@ -110,8 +111,8 @@ namespace velveLix.Fields
         /// </summary>
         public void AddCustomSortOrder(string prefix, string defaultValue)
         {
-            AddCustomField(prefix + "CSortField", string.Empty, CustomFieldTypes.String, CustomFieldCategories.SortOrder, defaultValue, 0, 50);
-            AddCustomField(prefix + "CSortOrder", string.Empty, CustomFieldTypes.String, CustomFieldCategories.SortOrder, "a", 0, 50);
+            AddCustomField(prefix + "CSortField", string.Empty, CustomFieldTypes.String, CustomFieldCategories.SortOrder, defaultValue, 0, Consts.DefSearchMaxLength);
+            AddCustomField(prefix + "CSortOrder", string.Empty, CustomFieldTypes.String, CustomFieldCategories.SortOrder, "a", 0, Consts.DefSearchMaxLength);
         }
         /// <summary>
         /// Returns null if the field has no value; throws KeyNotFoundException if
@@ -239,10 +240,10 @@ namespace velveLix.Fields
             SortOrder = FromGetPostString(request, "SortOrder");
             // Missing or unparsable page falls back to 1; PagedItems clamps it to the real page
             // range later.
-            CurrentPage = FromGetPostIntOrDefault(request, "CurrentPage", 1).Value;
+            CurrentPage = FromGetPostIntOrDefault(request, "CurrentPage", Consts.CurrentPageDefaultValue).Value;
             // Page size may come from a cookie, so a size picked on one page carries to the next;
             // it falls back to 5.
-            if (!ShowAllResults) PageSize = FromGetPostCookieIntOrDefault(request, "PageSize", 5).Value;
+            if (!ShowAllResults) PageSize = FromGetPostCookieIntOrDefault(request, "PageSize", Consts.PageSizeDefaultValue).Value;
 
             Search = FromGetPostString(request, "Search");
             //AdvancedSearch
