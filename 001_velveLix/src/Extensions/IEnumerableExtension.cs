@@ -54,7 +54,6 @@ namespace velveLix.Extensions
         public static PagedVM<T> PagedItems<T>(this IEnumerable<T> enumerable, BaseFields fields, bool isExport) where T : class
         {
             enumerable = enumerable.AsQueryable().SortRecords(fields.SortField, fields.SortOrder).AsEnumerable();
-            PagedVM<T> pvm;
             if(!isExport) { 
                 // Page size is forced into 5..100, so 0 becomes 5 and 500 becomes 100.
                 fields.PageSize = Math.Min(Math.Max(5, fields.PageSize), 100);
@@ -66,11 +65,10 @@ namespace velveLix.Extensions
                 int excludedRows = (fields.CurrentPage - 1) * fields.PageSize;
                 enumerable = enumerable.Skip(excludedRows).Take(fields.PageSize);
             }
-            pvm = new PagedVM<T>
+            return new PagedVM<T>
             {
                 Results = enumerable.ToList()
             };
-            return pvm;
         }
     }
 }

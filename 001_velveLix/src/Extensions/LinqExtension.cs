@@ -24,8 +24,7 @@ namespace velveLix.Extensions
         {
             var paramExpr = Expression.Parameter(objType);
             var propAccess = Expression.PropertyOrField(paramExpr, pi.Name);
-            var expr = Expression.Lambda(propAccess, paramExpr);
-            return expr;
+            return Expression.Lambda(propAccess, paramExpr);
         }
 
         public static IEnumerable<T> OrderBy<T>(this IEnumerable<T> query, string name, bool ascending)

@@ -43,7 +43,7 @@ namespace velveLix.Services
             {
                 // Reads the signed-in user's group and that group's connections, without tracking,
                 // in one query.
-                var result = await PrimaryContext.Users
+                IList<DatabaseConnection> dbConn = await PrimaryContext.Users
                                           .AsNoTracking()
                                           .Where(x => x.Id == LoggerUserId)
                                           .Include(x => x.Group)
@@ -54,8 +54,6 @@ namespace velveLix.Services
 
                 // Result stays null when no user matches the current id, and then the method
                 // returns null rather than an empty list.
-                IList<DatabaseConnection> dbConn = result;
-
                 if (dbConn != null)
                 {
                     if (programType == ProgramType.WinUCZ)

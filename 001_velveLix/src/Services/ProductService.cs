@@ -260,8 +260,7 @@ namespace velveLix.Services
 
         private async Task<DatabaseConnection> GetDatabaseConnectionAsync(string identifier)
         {
-            var dc = await Context.DatabaseConnections.Where(x => x.Identifier == identifier).FirstOrDefaultAsync();
-            return dc;
+            return await Context.DatabaseConnections.Where(x => x.Identifier == identifier).FirstOrDefaultAsync();
         }
 
         /// <summary>

@@ -34,13 +34,11 @@ namespace velveLix.ViewModels
         {
             // Only Id and DatabaseIdentifier are copied; every other member keeps its default. A
             // null t throws.
-            T itemVM = new T()
+            return new T()
             {
                 Id = t.Id,
                 DatabaseIdentifier = t.DatabaseIdentifier,
             };
-
-            return itemVM;
         }
     }
 }
