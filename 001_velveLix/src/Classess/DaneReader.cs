@@ -64,13 +64,13 @@ namespace velveLix.Classess
                         // Values are joined with commas unless they follow an opening bracket.
                         // Lines without "=" (an empty line, a stray "end") return "" and add
                         // nothing.
-                        string jsmybe = JDane(lista[i]);
-                        if (jsmybe == "")
+                        string jsonPair = JDane(lista[i]);
+                        if (jsonPair == "")
                             continue;
                         if (sb.ToString().EndsWith("[") || sb.ToString().EndsWith("{"))
-                            sb.Append("\r\n" + jsmybe);
+                            sb.Append("\r\n" + jsonPair);
                         else
-                            sb.Append(",\r\n" + jsmybe);
+                            sb.Append(",\r\n" + jsonPair);
                     }
                 }
                 return "{" + sb.ToString() + "\r\n}";

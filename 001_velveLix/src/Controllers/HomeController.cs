@@ -86,12 +86,12 @@ namespace velveLix.Controllers
 
             try
             {
-                List<string> medium = new List<string>();
+                List<string> contentLines = new List<string>();
                 foreach (var item in d)
-                    medium.Add(item.Key + " = " + item.Value);
+                    contentLines.Add(item.Key + " = " + item.Value);
                 // The task is not awaited, so the catch only sees synchronous throws. Failures
                 // inside the queue task go unobserved and do not stop the page.
-                _mailQueueService.QueueMailAsync(new MailQueueVM(velveLix.Classess.Consts.MailType.Exception, medium));
+                _mailQueueService.QueueMailAsync(new MailQueueVM(velveLix.Classess.Consts.MailType.Exception, contentLines));
             }
             catch (Exception ex)
             {
