@@ -219,7 +219,7 @@ namespace velveLix.Classess
         public const string ADeSeltero = "velveLix";
 
         /// <summary>
-        /// Key name only; its use is not shown in these files.
+        /// ViewData key of the extra context-menu entries shown in a list row.
         /// </summary>
         public const string MoreOptions = "MoreOptions";
 

@@ -9,7 +9,7 @@ namespace velveLix.Services
     public interface IMailQueueService
     {
         /// <summary>
-        /// Returns the int produced by queueing. Its meaning is not given here.
+        /// Returns the id of the queued row, or -1 when it could not be saved.
         /// </summary>
         Task<int> QueueMailAsync(MailQueueVM vm);
     }
