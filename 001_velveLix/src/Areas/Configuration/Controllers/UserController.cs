@@ -67,9 +67,9 @@ namespace velveLix.Areas.Configuration.Controllers
             {
                 // On invalid input the model is passed back through the service so lookup data the
                 // card needs is filled in again before redisplay.
-                var vbVM = await Service.PrepareVMAsync(vm);
-                SetResult(vbVM);
-                return View("Card", vbVM);
+                var preparedVM = await Service.PrepareVMAsync(vm);
+                SetResult(preparedVM);
+                return View("Card", preparedVM);
             }
             var resultVM = await Service.SaveAsync(vm);
             SetResult(resultVM);
