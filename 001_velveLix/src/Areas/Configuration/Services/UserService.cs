@@ -95,12 +95,12 @@ namespace velveLix.Areas.Configuration.Services
                 items = items.Where(x => x.UserName.ToUpper().Contains(userNameField.Value.ToUpper()));
             }
             //Search
-            var customField = Fields.GetCustomField(searchGroupId);
-            if (customField.HasValue)
+            var groupIdField = Fields.GetCustomField(searchGroupId);
+            if (groupIdField.HasValue)
             {
                 // Contains rather than equality, so an id fragment also matches; the combo box
                 // normally sends a full id.
-                items = items.Where(x => x.GroupId.Contains(customField.Value));
+                items = items.Where(x => x.GroupId.Contains(groupIdField.Value));
             }
             //Search
             var statusField = Fields.GetCustomField(searchStatus);
