@@ -248,10 +248,10 @@ namespace velveLix.Areas.Configuration.Services
                 foreach (var toDelete in ids)
                 {
                     //Dane
-                    var result = await _userManager.FindByIdAsync(toDelete);
-                    if (result != null)
+                    var user = await _userManager.FindByIdAsync(toDelete);
+                    if (user != null)
                     {
-                        var deleteResult = await _userManager.DeleteAsync(result);
+                        var deleteResult = await _userManager.DeleteAsync(user);
                         if (!deleteResult.Succeeded)
                         {
                             throw deleteResult.Errors.GetException();
