@@ -217,8 +217,8 @@ namespace velveLix.Areas.Configuration.Services
             {
                 vm.GroupList = new List<GroupVM>();
 
-                List<Group> group = await Context.Groups.AsNoTracking().ToListAsync();
-                foreach (var item in group)
+                List<Group> groups = await Context.Groups.AsNoTracking().ToListAsync();
+                foreach (var item in groups)
                 {
                     vm.GroupList.Add(_mapper.Map<GroupVM>(item));
                 }
