@@ -175,8 +175,8 @@ namespace velveLix.Areas.Configuration.Services
                 // one failure leaves every group in place.
                 foreach (var id in ids)
                 {
-                    var find = Context.Groups.Find(id);
-                    if (find != null) Context.Groups.Remove(find);
+                    var group = Context.Groups.Find(id);
+                    if (group != null) Context.Groups.Remove(group);
                 }
 
                 await Context.SaveChangesAsync();
