@@ -137,7 +137,7 @@ namespace velveLix.Areas.Configuration.Services
                     }
                 }
 
-                var error = await Context.SaveChangesAsync();
+                await Context.SaveChangesAsync();
 
                 vm.ResultVM.SetResult(ResultVM.StatusEnum.OK, "Zmiany zostały zapisane.");
             }
