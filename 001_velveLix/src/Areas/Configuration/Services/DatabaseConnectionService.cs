@@ -260,8 +260,7 @@ namespace velveLix.Areas.Configuration.Services
             }
 
             // UTF8Encoding() created this way writes no byte-order mark, only the encoded text.
-            var encoding = new UTF8Encoding();
-            return encoding.GetBytes(csv.ToString());
+            return new UTF8Encoding().GetBytes(csv.ToString());
         }
 
         //INNE
