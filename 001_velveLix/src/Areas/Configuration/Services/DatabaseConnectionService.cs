@@ -250,8 +250,8 @@ namespace velveLix.Areas.Configuration.Services
             var vm = await GetListAsync(true);
 
             var csv = new StringBuilder();
-            // Semicolon-separated with a trailing separator on every line; field values are not
-            // quoted, so a semicolon in a description shifts the columns.
+            // Semicolon-separated with a trailing separator on every line; a text value holding a
+            // separator, quote or line break is quoted.
             csv.AppendLine("ID;Opis;Serwer;Nazwa bazy;Typ bazy;Baza WinUCZ;Baza WinSkład;");
 
             foreach (var row in vm.Items)

@@ -118,7 +118,7 @@ namespace velveLix.Areas.Configuration.Services
                 items = items.Where(x => x.ActiveDirectoryLogin == activeDirectoryLoginField.ValueAsBool);
             }
 
-            // With isExport set, paging is presumably bypassed so the CSV gets every matching row.
+            // With isExport set, paging is bypassed so the CSV gets every matching row.
             var list = await items.PagedItemsAsync(Fields, isExport);
             var vm = new UserListVM();
             _mapper.MapListVM(list, vm, null);
