@@ -1,6 +1,7 @@
 using AutoMapper;
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.ViewModels;
+using static velveLix.Classess.Consts;
 using velveLix.Data;
 using velveLix.Extensions;
 using velveLix.Fields;
@@ -34,7 +35,7 @@ namespace velveLix.Areas.Configuration.Services
             Fields.SearchTitle = "Nazwa";
 
             Fields.ShowAdvancedSearch = true;
-            Fields.AddAdvancedSearch(searchGroupId, "Grupa", CustomFieldTypes.String, 0, 50);
+            Fields.AddAdvancedSearch(searchGroupId, "Grupa", CustomFieldTypes.String, 0, DefSearchMaxLength);
         }
 
         public override void WriteFields(HttpResponse response)
