@@ -286,7 +286,7 @@ namespace velveLix.Areas.Configuration.Services
             {
                 // The timeout is passed through InRange(1, int.MaxValue, 2), so a zero or negative
                 // value from the form does not reach the context.
-                using ProductDBContext _productDbContext = new ProductDBContext("", databaseProvider, connectionString, timeOut.InRange(1, int.MaxValue, 2));
+                using ProductDBContext _productDbContext = new ProductDBContext("", databaseProvider, connectionString, timeOut.InRange(1, int.MaxValue, DBTimeOutDefaultSeconds));
 
                 // Opening and immediately closing is enough to prove the server, database and
                 // credentials are reachable; any failure surfaces as the exception message below.
