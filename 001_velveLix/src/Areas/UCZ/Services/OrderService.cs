@@ -312,8 +312,8 @@ namespace velveLix.Areas.UCZ.Services
 
             StringBuilder s = new StringBuilder();
             //Naglowek
-            string formatMailDate = "";
-            string formatDHLDate = "";
+            string formatEwidDate = "";
+            string formatPotwDate = "";
             // The header is written only before the first row, detected by the builder still being
             // empty. An empty result gives an empty file with no header.
             foreach (OrderVM avm in vm.Items)
@@ -326,10 +326,10 @@ namespace velveLix.Areas.UCZ.Services
 
                     // Both date format strings are read once from the view model's attributes and
                     // reused for every row.
-                    if (formatMailDate.Equals(""))
-                        formatMailDate = GetDataFormatString(avm.GetType(), "DATA_EWID_ZGLOSZENIA_UC");
-                    if (formatDHLDate.Equals(""))
-                        formatDHLDate = GetDataFormatString(avm.GetType(), "Data_Potw_Wyw");
+                    if (formatEwidDate.Equals(""))
+                        formatEwidDate = GetDataFormatString(avm.GetType(), "DATA_EWID_ZGLOSZENIA_UC");
+                    if (formatPotwDate.Equals(""))
+                        formatPotwDate = GetDataFormatString(avm.GetType(), "Data_Potw_Wyw");
                 }
 
                 // Each row holds 14 values in header order: 6 in the first group, the date counted
@@ -337,10 +337,10 @@ namespace velveLix.Areas.UCZ.Services
                 // semicolon; text values are quoted where they hold one, a quote or a line break.
                 s.AppendLine(
                     string.Format("{0};{1};{2};{3};{4};{5};", avm.Id, avm.NRZLECENIA.ToCsvField(), avm.NR_EWID_ZGLOSZENIA_UC.ToCsvField(),
-                        string.Format(formatMailDate, avm.DATA_EWID_ZGLOSZENIA_UC), avm.Zamkniety, avm.WLASCICIEL.ToCsvField()) +
+                        string.Format(formatEwidDate, avm.DATA_EWID_ZGLOSZENIA_UC), avm.Zamkniety, avm.WLASCICIEL.ToCsvField()) +
                     string.Format("{0};{1};{2};{3};{4};{5};{6};",
                         avm.ODBIORCA.ToCsvField(), avm.KodKrajuWys, avm.Waluta, avm.Kurs, avm.PROCEDURA, avm.NrFakturyZewn.ToCsvField(), avm.Nr_Potw_Wyw.ToCsvField()) +
-                    string.Format(formatDHLDate, avm.Data_Potw_Wyw) + ";"
+                    string.Format(formatPotwDate, avm.Data_Potw_Wyw) + ";"
                 );
             }
 
@@ -379,14 +379,14 @@ namespace velveLix.Areas.UCZ.Services
             // If the order is missing or hidden by the owner filter, only the header line is
             // returned.
             if (vm?.PREAM_WYWOZOWA != null)
-                foreach(ExportCaseVM psg in vm?.PREAM_WYWOZOWA)
+                foreach(ExportCaseVM exportCase in vm?.PREAM_WYWOZOWA)
                 {
-                    s.AppendLine(psg.Id + ";" + psg.NR_SPEC_WYWOZOWEJ.ToCsvField() + ";" + psg.SYMBOL.ToCsvField() + ";" + psg.NAZWA.ToCsvField() + ";" + psg.KODPCN + ";" + 
-                        psg.KOD_KRAJU_POCHODZENIA + ";" + string.Format("{0};{1};{2};{3};{4};{5};{6}", psg.ILOSC, psg.JednMiary, psg.WARTPOWIEZONATOW, psg.MASA_NETTO, psg.MASA_BRUTTO, 
-                        psg.NrPartii.ToCsvField(), psg.SWIADECTWO_POCHODZENIA.ToCsvField()) + ";;;;;;;;;;;");
-                    if (psg.TOWARY != null) 
+                    s.AppendLine(exportCase.Id + ";" + exportCase.NR_SPEC_WYWOZOWEJ.ToCsvField() + ";" + exportCase.SYMBOL.ToCsvField() + ";" + exportCase.NAZWA.ToCsvField() + ";" + exportCase.KODPCN + ";" + 
+                        exportCase.KOD_KRAJU_POCHODZENIA + ";" + string.Format("{0};{1};{2};{3};{4};{5};{6}", exportCase.ILOSC, exportCase.JednMiary, exportCase.WARTPOWIEZONATOW, exportCase.MASA_NETTO, exportCase.MASA_BRUTTO, 
+                        exportCase.NrPartii.ToCsvField(), exportCase.SWIADECTWO_POCHODZENIA.ToCsvField()) + ";;;;;;;;;;;");
+                    if (exportCase.TOWARY != null) 
                     {
-                        foreach (ExportCaseCommodityVM tow in psg.TOWARY)
+                        foreach (ExportCaseCommodityVM tow in exportCase.TOWARY)
                         {
                             s.AppendLine(";;;;;;;;;;;;;" + tow.Symbol.ToCsvField() + ";" + tow.NAZWA_TOWARU_1.ToCsvField() + ";" + tow.KODPCN + ";" + tow.NR_FAKTURY.ToCsvField() + ";" +
                                 tow.KOD_KRAJU_POCHODZENIA + ";" + String.Format("{0};{1};{2};{3};{4};", tow.ILOSC, tow.WARTOSC, tow.TOWAR?.JEDNOSTKA_MIARY, tow.TOWAR?.NR_KONTENERA.ToCsvField(), tow.TOWAR?.PARTIA.ToCsvField()));
