@@ -144,23 +144,23 @@ namespace velveLix.Areas.UCZ.ViewModels
             {
                 // A missing amount counts as 0, so a null never turns the whole sum into 0 or
                 // null.
-                var a = KWOTA_CLA.GetValueOrDefault() + OCHRONARYNKU.GetValueOrDefault();
+                var razem = KWOTA_CLA.GetValueOrDefault() + OCHRONARYNKU.GetValueOrDefault();
                 // With no guarantee commodity linked (SPRAWY or its ZABEZP_TOWARY null), excise,
                 // packaging excise and VAT are all added.
                 if (SPRAWY?.ZABEZP_TOWARY == null)
-                    a += KWOTA_AKCYZY.GetValueOrDefault() + KWOTA_AKCYZY_OPAK.GetValueOrDefault() + KWOTA_VAT.GetValueOrDefault();
+                    razem += KWOTA_AKCYZY.GetValueOrDefault() + KWOTA_AKCYZY_OPAK.GetValueOrDefault() + KWOTA_VAT.GetValueOrDefault();
                 else
                 {
                     // A null or 0 BezAkcyzy adds no excise; any other value adds excise plus
                     // packaging excise.
-                    a += SPRAWY.ZABEZP_TOWARY.BezAkcyzy.GetValueOrDefault() == 0 ? 0 : KWOTA_AKCYZY.GetValueOrDefault() + KWOTA_AKCYZY_OPAK.GetValueOrDefault();
+                    razem += SPRAWY.ZABEZP_TOWARY.BezAkcyzy.GetValueOrDefault() == 0 ? 0 : KWOTA_AKCYZY.GetValueOrDefault() + KWOTA_AKCYZY_OPAK.GetValueOrDefault();
                     // A null or 0 BezVAT adds no VAT; any other value adds the VAT amount.
-                    a += SPRAWY.ZABEZP_TOWARY.BezVAT.GetValueOrDefault() == 0 ? 0 : KWOTA_VAT.GetValueOrDefault();
+                    razem += SPRAWY.ZABEZP_TOWARY.BezVAT.GetValueOrDefault() == 0 ? 0 : KWOTA_VAT.GetValueOrDefault();
                 }
                 // Guards the division below: a missing or zero initial quantity, or a zero amount
                 // sum, returns 0 instead of dividing by zero.
-                var b = ILOSC_POCZATKOWA.GetValueOrDefault() * a;
-                return b != 0 ? AKTUALNY_STAN.GetValueOrDefault() / ILOSC_POCZATKOWA.GetValueOrDefault() * a : 0;
+                var ile = ILOSC_POCZATKOWA.GetValueOrDefault() * razem;
+                return ile != 0 ? AKTUALNY_STAN.GetValueOrDefault() / ILOSC_POCZATKOWA.GetValueOrDefault() * razem : 0;
             }
         }
 
