@@ -345,8 +345,7 @@ namespace velveLix.Areas.UCZ.Services
             }
 
             // The bytes are plain UTF-8 with no byte order mark.
-            UTF8Encoding utf8 = new UTF8Encoding();
-            return utf8.GetBytes(s.ToString());
+            return new UTF8Encoding().GetBytes(s.ToString());
         }
 
         /// <summary>
@@ -394,8 +393,7 @@ namespace velveLix.Areas.UCZ.Services
                     }
                 }
 
-            UTF8Encoding utf8 = new UTF8Encoding();
-            return utf8.GetBytes(s.ToString());
+            return new UTF8Encoding().GetBytes(s.ToString());
         }
     }
 }
