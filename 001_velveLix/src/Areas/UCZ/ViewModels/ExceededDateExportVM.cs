@@ -174,7 +174,7 @@ namespace velveLix.Areas.UCZ.ViewModels
         {
             get
             {
-                return (ILOSC_POCZATKOWA != null && ILOSC_POCZATKOWA != 0) ? WARTOSC_OGOLNA_WALUTA.GetValueOrDefault() / ILOSC_POCZATKOWA.Value : (double?)null;
+                return (ILOSC_POCZATKOWA != null && ILOSC_POCZATKOWA != 0) ? WARTOSC_OGOLNA_WALUTA.GetValueOrDefault() / ILOSC_POCZATKOWA.Value : null;
             }
         }
 
@@ -188,7 +188,7 @@ namespace velveLix.Areas.UCZ.ViewModels
         {
             get
             {
-                return (WARTOSCJEDNOSTKOWA != null && AKTUALNY_STAN != null) ? WARTOSCJEDNOSTKOWA.GetValueOrDefault() * AKTUALNY_STAN.GetValueOrDefault() : (double?)null;
+                return (WARTOSCJEDNOSTKOWA != null && AKTUALNY_STAN != null) ? WARTOSCJEDNOSTKOWA.GetValueOrDefault() * AKTUALNY_STAN.GetValueOrDefault() : null;
             }
         }
 
@@ -202,7 +202,7 @@ namespace velveLix.Areas.UCZ.ViewModels
         {
             get
             {
-                return (MASA_NETTO != null && ILOSC_POCZATKOWA != null && ILOSC_POCZATKOWA != 0) ? MASA_NETTO.GetValueOrDefault() / ILOSC_POCZATKOWA.Value : (double?)null;
+                return (MASA_NETTO != null && ILOSC_POCZATKOWA != null && ILOSC_POCZATKOWA != 0) ? MASA_NETTO.GetValueOrDefault() / ILOSC_POCZATKOWA.Value : null;
             }
         }
 
@@ -216,7 +216,7 @@ namespace velveLix.Areas.UCZ.ViewModels
         {
             get
             {
-                return (NettoJednost != null && AKTUALNY_STAN != null) ? NettoJednost.GetValueOrDefault() * AKTUALNY_STAN.GetValueOrDefault() : (double?)null;
+                return (NettoJednost != null && AKTUALNY_STAN != null) ? NettoJednost.GetValueOrDefault() * AKTUALNY_STAN.GetValueOrDefault() : null;
             }
         }
 
@@ -229,7 +229,7 @@ namespace velveLix.Areas.UCZ.ViewModels
         {
             get
             {
-                return (MASA_BRUTTO != null && ILOSC_POCZATKOWA != null && ILOSC_POCZATKOWA != 0) ? MASA_BRUTTO.GetValueOrDefault() / ILOSC_POCZATKOWA.Value : (double?)null;
+                return (MASA_BRUTTO != null && ILOSC_POCZATKOWA != null && ILOSC_POCZATKOWA != 0) ? MASA_BRUTTO.GetValueOrDefault() / ILOSC_POCZATKOWA.Value : null;
             }
         }
 

@@ -38,6 +38,6 @@ namespace velveLix.Areas.UCZ.ViewModels
         /// </summary>
         [Display(Name = "Wartość")]
         [DisplayFormat(DataFormatString = "{0:0.00}")]
-        public double? WARTOSC => (ILOSC != null && ILOSC != 0) ? ILOSC * TOWAR?.WARTOSCJEDNOSTKOWA : (double?)null;
+        public double? WARTOSC => (ILOSC != null && ILOSC != 0) ? ILOSC * TOWAR?.WARTOSCJEDNOSTKOWA : null;
     }
 }
