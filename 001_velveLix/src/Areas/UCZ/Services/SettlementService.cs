@@ -35,7 +35,7 @@ namespace velveLix.Areas.UCZ.Services
         {
             base.SetFields();
             Fields.SearchTitle = "Nr rozliczenia";
-            Fields.SearchMinLength = 1;
+            Fields.SearchMinLength = UCZConsts.SearchMinLength;
             Fields.SearchMaxLength = 20;
 
             Fields.PageSize = 100;
