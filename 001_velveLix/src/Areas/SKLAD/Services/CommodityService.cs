@@ -74,10 +74,10 @@ namespace velveLix.Areas.SKLAD.Services
                 items = items.Where(x => x.SYMBOL.ToUpper().Contains(this.Fields.Search.ToUpper()));
             }
 
-            var v = this.Fields.GetCustomField(searchNAZWA_TOWARU);
-            if (v.HasValue)
+            var nazwaField = this.Fields.GetCustomField(searchNAZWA_TOWARU);
+            if (nazwaField.HasValue)
             {
-                String val = v.Value.ToUpper();
+                String val = nazwaField.Value.ToUpper();
                 // Matches either name line, so one value can hit NAZWA_TOWARU_1 or NAZWA_TOWARU_2.
                 items = items.Where(x => x.NAZWA_TOWARU_1.ToUpper().Contains(val) || x.NAZWA_TOWARU_2.ToUpper().Contains(val));
             }
@@ -128,15 +128,15 @@ namespace velveLix.Areas.SKLAD.Services
                 items = items.Where(x => customerFilter.Contains(x.PREAM_PRZYWOZOWA.WLASC_SKROT));
             }
 
-            var m = await items.AsNoTracking().FirstOrDefaultAsync();
+            var item = await items.AsNoTracking().FirstOrDefaultAsync();
 
-            if (m == null)
+            if (item == null)
             {
                 vm.ResultVM.SetResult(ResultVM.StatusEnum.NotFound, $"Wpis o identyfikatorze {id} nie istnieje.");
                 return vm;
             }
 
-            _mapper.Map(m, vm);
+            _mapper.Map(item, vm);
             return PrepareVM(vm);
         }
 

@@ -331,8 +331,8 @@ namespace velveLix.Areas.SKLAD.Services
             // matches what the screen shows.
             string dataEwidFormatString = GetDataFormatString(typeof(ExportCaseVM), "DATA_EWID_ZGLOSZENIA_UC");
 
-            var cslCases = await GetListAsync(true);
-            foreach (var item in cslCases.Items)
+            var cases = await GetListAsync(true);
+            foreach (var item in cases.Items)
                 sb.AppendLine(item.NR_SPEC_WYWOZOWEJ + ";" + item.NrPartii + ";" + item.NR_EWID_ZGLOSZENIA_UC + ";" +
                     $"{item.NR_EWID_SADU};{item.WLASC_SKROT};{item.ODBIORCA_SKROT};{item.STATUS};{item.DOREALIZACJI};" +
                     $"{item.WALUTA};{item.KURS};{item.WartoscPoczatkowa};{item.MasaNettoPoczatkowa};" +
