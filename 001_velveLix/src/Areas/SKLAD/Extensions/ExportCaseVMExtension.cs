@@ -126,33 +126,33 @@ namespace velveLix.Areas.SKLAD.Extensions
         /// </summary>
         public static string GetDoRealizacjiTxt(this ExportCaseVM ic)
         {
-            string GetStatus = "";
+            string result = "";
             if (ic.DOREALIZACJI != null)
             {
                 if (ic.DOREALIZACJI < 0)
                 {
-                    GetStatus = "opróżniona";
+                    result = "opróżniona";
                 }
                 else
                 {
                     switch (ic.DOREALIZACJI)
                     {
                         case 1:
-                            GetStatus = "towar";
+                            result = "towar";
                             break;
                         case 2:
                         case 3:
                         case 4:
-                            GetStatus = "towary";
+                            result = "towary";
                             break;
                         default:
-                            GetStatus = "towarów";
+                            result = "towarów";
                             break;
                     }
-                    GetStatus = ic.DOREALIZACJI + " " + GetStatus;
+                    result = ic.DOREALIZACJI + " " + result;
                 }
             }
-            return GetStatus;
+            return result;
         }
 
         /// <summary>

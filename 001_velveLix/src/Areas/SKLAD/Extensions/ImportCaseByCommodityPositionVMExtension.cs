@@ -15,12 +15,12 @@ namespace velveLix.Areas.SKLAD.Extensions
         /// </summary>
         public static double? GetWydaniaMasaNettoSuma(this ImportCaseByCommodityPositionVM icbcp)
         {
-            double? Ilosc = null;
+            double? suma = null;
             if (icbcp.Wydania != null)
             {
-                Ilosc = icbcp.Wydania.Sum(x => x.MASA_NETTO);
+                suma = icbcp.Wydania.Sum(x => x.MASA_NETTO);
             }
-            return Ilosc;
+            return suma;
         }
 
         /// <summary>

@@ -14,12 +14,12 @@ namespace velveLix.Areas.SKLAD.Extensions
         /// </summary>
         public static double? GetWydaniaMasaNettoSuma(this ImportCaseBySadPositionVM icbsp)
         {
-            double? Ilosc = null;
+            double? suma = null;
             if (icbsp.Wydania != null)
             {
-                Ilosc = icbsp.Wydania.Sum(x => x.MASA_NETTO);
+                suma = icbsp.Wydania.Sum(x => x.MASA_NETTO);
             }
-            return Ilosc;
+            return suma;
         }
 
         /// <summary>
