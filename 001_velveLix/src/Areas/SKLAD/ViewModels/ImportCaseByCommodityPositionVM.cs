@@ -5,7 +5,7 @@ using velveLix.ViewModels;
 namespace velveLix.Areas.SKLAD.ViewModels
 {
     /// <summary>
-    /// One SAD position of an import, with its current stock and the export cases that drew from
+    /// One goods item of an import, with its current stock and the export cases that drew from
     /// it.
     /// </summary>
     public class ImportCaseByCommodityPositionVM : ItemVM 

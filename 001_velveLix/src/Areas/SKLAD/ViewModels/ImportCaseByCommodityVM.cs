@@ -7,7 +7,7 @@ namespace velveLix.Areas.SKLAD.ViewModels
 {
     /// <summary>
     /// Import declaration grouped by goods: the registration number, date and currency, with one
-    /// entry per SAD position in Towary.
+    /// entry per goods item in Towary.
     /// </summary>
     public class ImportCaseByCommodityVM : ItemVM
     {
