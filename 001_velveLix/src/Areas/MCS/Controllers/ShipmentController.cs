@@ -66,8 +66,8 @@ namespace velveLix.Areas.MCS.Controllers
         /// </summary>
         public async Task<FileContentResult> CSV()
         {
-            byte[] array = await Service.CSVAsync();
-            return File(array, "text/csv", "CzasoweSkładowanie_ListaPrzesyłek.csv");
+            byte[] csv = await Service.CSVAsync();
+            return File(csv, "text/csv", "CzasoweSkładowanie_ListaPrzesyłek.csv");
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace velveLix.Areas.MCS.Controllers
         [Authorize(Roles = "MCSShipmentViewDetailsRole")]
         public async Task<FileContentResult> CSVIncDec(int? id)
         {
-            byte[] array = await Service.CSVIncDecAsync(id);
-            return File(array, "text/csv", "Przyjęcia_Wydania.csv");
+            byte[] csv = await Service.CSVIncDecAsync(id);
+            return File(csv, "text/csv", "Przyjęcia_Wydania.csv");
         }
     }
 }

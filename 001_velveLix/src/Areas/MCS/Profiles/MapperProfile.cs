@@ -135,13 +135,13 @@ namespace velveLix.Areas.MCS.Profiles
             {
                 // An acceptance is kept when either GUID is neither null nor empty. The newest
                 // intake date wins, and the higher id breaks ties.
-                var iss = shipment.Acceptances.Where(x => !string.IsNullOrEmpty(x.GUID_DSK) || !string.IsNullOrEmpty(x.GUID_PWD))
+                var acceptance = shipment.Acceptances.Where(x => !string.IsNullOrEmpty(x.GUID_DSK) || !string.IsNullOrEmpty(x.GUID_PWD))
                                         .OrderByDescending(x => x.DATAPRZYJECIANAMC)                        
                                         .ThenByDescending(x => x.IDPRZYJECIAMC).FirstOrDefault();
-                if (iss != null)
-                    if (iss.TypDSK != null)
-                        if (iss.StatusZglosz != null)
-                            return MCSConsts.ObrazekStatZglosz((short)iss.TypDSK, (short)iss.StatusZglosz);
+                if (acceptance != null)
+                    if (acceptance.TypDSK != null)
+                        if (acceptance.StatusZglosz != null)
+                            return MCSConsts.ObrazekStatZglosz((short)acceptance.TypDSK, (short)acceptance.StatusZglosz);
             }
             return ikona;
         }

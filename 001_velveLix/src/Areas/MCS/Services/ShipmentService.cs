@@ -204,10 +204,10 @@ namespace velveLix.Areas.MCS.Services
             {
                 // Locks and notes exist only inside the Dane payload. They are added as statements
                 // of type Lock or Note next to the stored statements.
-                var attr = DaneReader.DaneToJson(model.Dane);
-                if (attr != null)
+                var json = DaneReader.DaneToJson(model.Dane);
+                if (json != null)
                 {
-                    var danePrzesylka = JsonConvert.DeserializeObject<DanePrzesylka>(attr);
+                    var danePrzesylka = JsonConvert.DeserializeObject<DanePrzesylka>(json);
 
                     if (danePrzesylka != null)
                     {
@@ -267,7 +267,7 @@ namespace velveLix.Areas.MCS.Services
                 // A recipient's authorisations are found through the firm table. The firm must
                 // match both the short name and the NIP, so a firm matching only one of them
                 // contributes nothing.
-                var F = PContext.Authorizations.Join(PContext.BFFirms, a => a.GuidFirmy, f => f.GuidFirmy, (a, f) => new { a, f })
+                var authorizations = PContext.Authorizations.Join(PContext.BFFirms, a => a.GuidFirmy, f => f.GuidFirmy, (a, f) => new { a, f })
                                                      .Where(x => x.f.SKROT == model.Odbiorca.SKROT && x.f.NIP == model.Odbiorca.NIP)
                                                      .Select(h => h.a)
                                                      .AsNoTracking()
@@ -275,10 +275,10 @@ namespace velveLix.Areas.MCS.Services
                                                      .ToList();
 
                 // Authorizations is assigned only when at least one authorisation is found.
-                if (F != null && F.Count > 0)
+                if (authorizations != null && authorizations.Count > 0)
                 {
                     vm.Authorizations = new System.Collections.Generic.List<AuthorizationVM>();
-                    foreach (var item in F)
+                    foreach (var item in authorizations)
                     {
                         var authorizationVM = new AuthorizationVM();
                         _mapper.Map(item, authorizationVM);
