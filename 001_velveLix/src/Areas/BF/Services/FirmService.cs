@@ -52,12 +52,12 @@ namespace velveLix.Areas.BF.Services
 		public async Task<FirmListVM> GetListAsync(bool isExport)
 		{
 			FirmListVM vm = new FirmListVM();
-			CustomField field1 = Fields.GetCustomField("SearchAuthorizationNo");
-			CustomField field2 = Fields.GetCustomField("SearchProcedurePermissionNo");
+			CustomField searchAuthorizationNo = Fields.GetCustomField("SearchAuthorizationNo");
+			CustomField searchProcedurePermissionNo = Fields.GetCustomField("SearchProcedurePermissionNo");
 			// The query runs only if at least one criterion passes its length check: the main
 			// search uses the configured limits, the authorisation and permit numbers need 4 to 50
 			// characters.
-			bool searchIsOk = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, false) || CheckSearchField(field1.Value, 4, 50, false) || CheckSearchField(field2.Value, 4, 50, false);
+			bool searchIsOk = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, false) || CheckSearchField(searchAuthorizationNo.Value, 4, 50, false) || CheckSearchField(searchProcedurePermissionNo.Value, 4, 50, false);
 			if (!searchIsOk)
 			{
 				vm.NotFoundMessage = "Proszę poprawnie określić kryteria wyszukiwania i wcisnąć przycisk \"Szukaj\"";
@@ -71,7 +71,7 @@ namespace velveLix.Areas.BF.Services
 				// A database with an error is skipped, so the others can still return results.
 				if (IsError(context, vm))
 					continue;
-				string searchTitle = "<b>" + context.Identifier + "</b>";
+				string dbName = "<b>" + context.Identifier + "</b>";
 				IQueryable<Firm> records = context.Firms.Include(x => x.Authorizations).AsNoTracking();
 				if (!string.IsNullOrEmpty(Fields.Search))
 				{
@@ -79,22 +79,22 @@ namespace velveLix.Areas.BF.Services
 					// database uses.
 					records = records.Where(x => x.NAZWA.ToUpper().Contains(Fields.Search.ToUpper()) || x.NIP.ToUpper().Contains(Fields.Search.ToUpper()) || x.TIN.ToUpper().Contains(Fields.Search.ToUpper()) || x.EORI.ToUpper().Contains(Fields.Search.ToUpper()));
 				}
-				CustomField field3 = Fields.GetCustomField(searchKRAJ);
-				if (field3.HasValue)
+				CustomField searchCountry = Fields.GetCustomField(searchKRAJ);
+				if (searchCountry.HasValue)
 				{
-					string country = field3.Value.ToUpper();
+					string country = searchCountry.Value.ToUpper();
 					records = records.Where(x => x.KRAJ.ToUpper().Contains(country));
 				}
-				if(field1.HasValue)
+				if(searchAuthorizationNo.HasValue)
 				{
-					string authorizationNo = field1.Value.ToUpper();
+					string authorizationNo = searchAuthorizationNo.Value.ToUpper();
 					var values = context.Authorizations.Where(y => y.NumerUpow.ToUpper().Contains(authorizationNo)).Select(x => x.Firma.ID_FIRMY);
 					// Every firm holding an authorisation whose number contains the text passes.
 					records = records.Where(x => values.Contains(x.ID_FIRMY));
 				}
-				if (field2.HasValue)
+				if (searchProcedurePermissionNo.HasValue)
 				{
-					string permissionNo = field2.Value.ToUpper();
+					string permissionNo = searchProcedurePermissionNo.Value.ToUpper();
 					var values = context.ProcedurePermissions.Where(y => y.NUMERPOZW.ToUpper().Contains(permissionNo)).Select(x => x.Firma.ID_FIRMY);
 					records = records.Where(x => values.Contains(x.ID_FIRMY));
 				}
@@ -103,7 +103,7 @@ namespace velveLix.Areas.BF.Services
 				// adds a warning asking the user to narrow the search.
 				var pagedVM = await records.OrderByDescending(x => x.ID_FIRMY).AllItemsAsync(Fields, Fields.PageSize);
 				if (pagedVM.Results.Count >= Fields.PageSize)
-					vm.ResultVM.MessageItems.Add($"Pobrano maksymalną {Fields.PageSize} liczbę wierszy dla bazy {searchTitle}. Zawęź kryteria wyszukiwania!");
+					vm.ResultVM.MessageItems.Add($"Pobrano maksymalną {Fields.PageSize} liczbę wierszy dla bazy {dbName}. Zawęź kryteria wyszukiwania!");
 
 				_mapper.MapListVM(pagedVM, vm, context.Identifier);
 			}
