@@ -14,6 +14,7 @@ using velveLix.Areas.Configuration.Services;
 using velveLix.Areas.BF.Data;
 using velveLix.Areas.BF.Models;
 using velveLix.Areas.BF.Extensions;
+using velveLix.Areas.BF.Classess;
 using velveLix.Fields;
 
 namespace velveLix.Areas.BF.Services
@@ -34,15 +35,15 @@ namespace velveLix.Areas.BF.Services
 		{
 			base.SetFields();
 			Fields.SearchTitle = "Nazwa, NIP, TIN, EORI";
-			Fields.SearchMinLength = 4;
+			Fields.SearchMinLength = BFConsts.SearchMinLength;
 			Fields.ShowAdvancedSearch = true;
 			Fields.ShowDBCSelection = false;
 			Fields.ShowAllResults = true;
 			Fields.PageSize = 100;
 			Fields.ProgramType = velveLix.Classess.Consts.ProgramType.BF;
 			Fields.AddAdvancedSearch(searchKRAJ, "Kraj", CustomFieldTypes.String, 0, 50);
-			Fields.AddCustomSearch("SearchAuthorizationNo", "Nr upoważnienia", CustomFieldTypes.String, 0, 50);
-			Fields.AddCustomSearch("SearchProcedurePermissionNo", "Nr pozwolenia", CustomFieldTypes.String, 0, 50);
+			Fields.AddCustomSearch("SearchAuthorizationNo", "Nr upoważnienia", CustomFieldTypes.String, 0, BFConsts.SearchMaxLength);
+			Fields.AddCustomSearch("SearchProcedurePermissionNo", "Nr pozwolenia", CustomFieldTypes.String, 0, BFConsts.SearchMaxLength);
 			Fields.AddCustomSortOrder("A", "NumerUpow");
 			Fields.AddCustomSortOrder("PP", "NumerPozw");
 		}
@@ -57,7 +58,7 @@ namespace velveLix.Areas.BF.Services
 			// The query runs only if at least one criterion passes its length check: the main
 			// search uses the configured limits, the authorisation and permit numbers need 4 to 50
 			// characters.
-			bool searchIsOk = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, false) || CheckSearchField(searchAuthorizationNo.Value, 4, 50, false) || CheckSearchField(searchProcedurePermissionNo.Value, 4, 50, false);
+			bool searchIsOk = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, false) || CheckSearchField(searchAuthorizationNo.Value, BFConsts.SearchMinLength, BFConsts.SearchMaxLength, false) || CheckSearchField(searchProcedurePermissionNo.Value, BFConsts.SearchMinLength, BFConsts.SearchMaxLength, false);
 			if (!searchIsOk)
 			{
 				vm.NotFoundMessage = "Proszę poprawnie określić kryteria wyszukiwania i wcisnąć przycisk \"Szukaj\"";

@@ -31,12 +31,12 @@ namespace velveLix.Areas.MCS.Services
             base.SetFields();
 
             Fields.SearchTitle = "Kontrahent";
-            Fields.SearchMinLength = 4;
+            Fields.SearchMinLength = MCSConsts.SearchMinLength;
             Fields.ShowAllResults = true;
             Fields.PageSize = 100;
             Fields.ProgramType = Consts.ProgramType.MCS;
 
-            Fields.AddCustomSearch("SearchShipmentNo", "Numer przesyłki", CustomFieldTypes.String, 0, 50);
+            Fields.AddCustomSearch("SearchShipmentNo", "Numer przesyłki", CustomFieldTypes.String, 0, MCSConsts.SearchMaxLength);
             Fields.AddCustomSortOrder("ID", "TypOperacji");
             Fields.AddCustomSortOrder("AU", "NumerUpow");
         }
@@ -52,7 +52,7 @@ namespace velveLix.Areas.MCS.Services
             // The search runs when either the party name or the shipment number passes its length
             // check. The shipment number needs 4 to 50 characters.
             var searchOK = CheckSearchField(Fields.Search, Fields.SearchMinLength, Fields.SearchMaxLength, false) ||
-                           CheckSearchField(searchShipmentNo.Value, 4, 50, false);
+                           CheckSearchField(searchShipmentNo.Value, MCSConsts.SearchMinLength, MCSConsts.SearchMaxLength, false);
 
             var customerFilter = await _commonService.CustomerFiltersAsync();
 
