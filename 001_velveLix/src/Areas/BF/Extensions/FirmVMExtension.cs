@@ -33,13 +33,13 @@ namespace velveLix.Areas.BF.Extensions
                     {
                         switch ((int) authorization.TypUpow)
                         {
-                            case 0:
+                            case (int)BFConsts.AuthorizationType.Direct:
                                 result.UpowaznienieTyp = "B";
                                 break;
-                            case 1:
+                            case (int)BFConsts.AuthorizationType.Indirect:
                                 result.UpowaznienieTyp = "P";
                                 break;
-                            case 2:
+                            case (int)BFConsts.AuthorizationType.SENT:
                                 result.UpowaznienieTyp = "S";
                                 break;
                             default:
@@ -51,13 +51,13 @@ namespace velveLix.Areas.BF.Extensions
                     {
                         switch ((int) authorization.RodzUpow)
                         {
-                            case 0:
+                            case (int)BFConsts.AuthorizationKind.Permament:
                                 result.UpowaznienieRodzaj = "sta";
                                 break;
-                            case 1:
+                            case (int)BFConsts.AuthorizationKind.Temporary:
                                 result.UpowaznienieRodzaj = "cza";
                                 break;
-                            case 2:
+                            case (int)BFConsts.AuthorizationKind.OneTime:
                                 result.UpowaznienieRodzaj = "jed";
                                 break;
                             default:

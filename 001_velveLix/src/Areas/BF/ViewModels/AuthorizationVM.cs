@@ -55,13 +55,13 @@ namespace velveLix.Areas.BF.ViewModels
                 switch (RodzUpow.Value)
                 {
                     // Kind 2 is active whatever its dates; kind 0 is unlimited.
-                    case 2:
+                    case (int)BFConsts.AuthorizationKind.OneTime:
                         return BFConsts.AuthorizationTimeStatus.Active;
-                    case 0:
+                    case (int)BFConsts.AuthorizationKind.Permament:
                         return BFConsts.AuthorizationTimeStatus.Unlimited;
                     // Kind 1 counts only when both dates are set and today lies inside the range,
                     // with both ends included; for example, from 2 to 5 is active on 2 and on 5.
-                    case 1:
+                    case (int)BFConsts.AuthorizationKind.Temporary:
                         if (OdKiedy.HasValue && DoKiedy.HasValue)
                         {
                             if (OdKiedy.Value.Date <= DateTime.Now.Date && DoKiedy.Value.Date >= DateTime.Now.Date)
