@@ -55,7 +55,7 @@ namespace velveLix.Areas.BF.Controllers
         public async Task<IActionResult> Edit(int? id) => await GetEntry(id);
 
         /// <summary>
-        /// GetListAsync is called with false here, and the CSV bytes are built by the service.
+        /// The service calls GetListAsync with true and builds the CSV bytes.
         /// </summary>
         public async Task<FileContentResult> CSV() => File(await Service.CSVAsync(), "text/csv", "ListaFirm.csv");
 
