@@ -6,40 +6,39 @@ using velveLix.ViewModels;
 namespace velveLix.Areas.BF.ViewModels
 {
     /// <summary>
-    /// Many properties use new, so they hide members of the same name in ItemVM; code that holds
-    /// the object as ItemVM reads the base members, not these.
+    /// A firm's customs authorisation, with its time status and type worked out for display.
     /// </summary>
     public class AuthorizationVM : ItemVM
     {
-        public new int IdUpow { get; set; }
+        public int IdUpow { get; set; }
         [Display(Name = "Numer")]
         public string NumerUpow { get; set; }
-        public new short? TypUpow { get; set; }
-        public new short? RodzUpow { get; set; }
+        public short? TypUpow { get; set; }
+        public short? RodzUpow { get; set; }
         [Display(Name = "Ważne od")]
         [DisplayFormat(DataFormatString = "{0:yyyy-MM-dd}", ApplyFormatInEditMode = true)]
-        public new DateTime? OdKiedy { get; set; }
+        public DateTime? OdKiedy { get; set; }
         [Display(Name = "Ważne do")]
         [DisplayFormat(DataFormatString = "{0:yyyy-MM-dd}", ApplyFormatInEditMode = true)]
-        public new DateTime? DoKiedy { get; set; }
-        public new string NrPrzesylki { get; set; }
-        public new string Uwagi { get; set; }
-        public new string GuidFirmy { get; set; }
-        public new short? Odwolane { get; set; }
-        public new string GuidUpow { get; set; }
-        public new string PoprzednieNumery { get; set; }
-        public new short? Ais_Import { get; set; }
-        public new short? Ais_Ics { get; set; }
-        public new short? Aes { get; set; }
-        public new short? Ncts2 { get; set; }
-        public new short? Ais_IntrastatPrzywoz { get; set; }
-        public new short? Ais_IntrastatWywoz { get; set; }
-        public new short? Zefir2 { get; set; }
-        public new short? ZweryfZeSzprot { get; set; }
+        public DateTime? DoKiedy { get; set; }
+        public string NrPrzesylki { get; set; }
+        public string Uwagi { get; set; }
+        public string GuidFirmy { get; set; }
+        public short? Odwolane { get; set; }
+        public string GuidUpow { get; set; }
+        public string PoprzednieNumery { get; set; }
+        public short? Ais_Import { get; set; }
+        public short? Ais_Ics { get; set; }
+        public short? Aes { get; set; }
+        public short? Ncts2 { get; set; }
+        public short? Ais_IntrastatPrzywoz { get; set; }
+        public short? Ais_IntrastatWywoz { get; set; }
+        public short? Zefir2 { get; set; }
+        public short? ZweryfZeSzprot { get; set; }
         [Display(Name = "Zarejestrowano w PUESC")]
-        public new short? ZarWPUESC { get; set; }
+        public short? ZarWPUESC { get; set; }
         [Display(Name = "Nr UPO wniosku o rej.")]
-        public new string NrUpoWnioskORejestr { get; set; }
+        public string NrUpoWnioskORejestr { get; set; }
 
         /// <summary>
         /// Computed on every read from RodzUpow and the date range against today's local date, so

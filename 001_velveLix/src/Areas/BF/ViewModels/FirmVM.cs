@@ -7,65 +7,64 @@ using velveLix.Areas.BF.Extensions;
 namespace velveLix.Areas.BF.ViewModels
 {
     /// <summary>
-    /// Most properties use new to hide ItemVM members of the same name; binding and views on FirmVM
-    /// see these, while code holding an ItemVM sees the base ones.
+    /// Firm list row and card, with the firm's authorisations and procedure permits.
     /// </summary>
     public class FirmVM : ItemVM
     {
         public int ID_FIRMY { get; set; }
         [Display(Name = "Skrót")]
-        public new string Skrot { get; set; }
+        public string Skrot { get; set; }
         [Display(Name = "Nazwa")]
-        public new string Nazwa { get; set; }
+        public string Nazwa { get; set; }
         [Display(Name = "Opis 1")]
-        public new string Opis1 { get; set; }
+        public string Opis1 { get; set; }
         [Display(Name = "Opis 2")]
-        public new string Opis2 { get; set; }
+        public string Opis2 { get; set; }
         [Display(Name = "Kraj")]
-        public new string Kraj { get; set; }
+        public string Kraj { get; set; }
         [Display(Name = "Adres")]
-        public new string Adres { get; set; }
+        public string Adres { get; set; }
         [Display(Name = "NIP")]
-        public new string NIP { get; set; }
+        public string NIP { get; set; }
         [Display(Name = "PDR")]
-        public new short? REPREZPDR { get; set; }
+        public short? REPREZPDR { get; set; }
         [Display(Name = "TIN")]
-        public new string TIN { get; set; }
+        public string TIN { get; set; }
         [Display(Name = "EORI")]
-        public new string EORI { get; set; }
+        public string EORI { get; set; }
         [Display(Name = "Rodzaj kontrahenta")]
-        public new string RODZKON { get; set; }
+        public string RODZKON { get; set; }
         [Display(Name = "REGON")]
-        public new string REGON { get; set; }
+        public string REGON { get; set; }
         [Display(Name = "IDSISCS")]
-        public new string IdSISC { get; set; }
+        public string IdSISC { get; set; }
         [Display(Name = "Nr świad. AEO")]
-        public new string NRSWIADAEO { get; set; }
+        public string NRSWIADAEO { get; set; }
         [Display(Name = "AEO")]
-        public new string AEO { get; set; }
+        public string AEO { get; set; }
         [Display(Name = "Data weryfikacji")]
         [DisplayFormat(DataFormatString = "{0:yyyy-MM-dd HH:mm:ss}")]
-        public new DateTime? DATAWERYF { get; set; }
+        public DateTime? DATAWERYF { get; set; }
         [Display(Name = "Rodzaj weryfikacji")]
-        public new short? RODZAJWERYFIKACJI { get; set; }
+        public short? RODZAJWERYFIKACJI { get; set; }
         [Display(Name = "Komentarz weryfikacji")]
-        public new string KOMENTARZWERYFIKACJI { get; set; }
+        public string KOMENTARZWERYFIKACJI { get; set; }
         [Display(Name = "Duża firma")]
-        public new short? DUZAFIRMA { get; set; }
+        public short? DUZAFIRMA { get; set; }
         [Display(Name = "Zleceniodawca")]
-        public new short? ZLECENIODAWCA { get; set; }
+        public short? ZLECENIODAWCA { get; set; }
         [Display(Name = "Przewoźnik")]
-        public new short? Przewoznik { get; set; }
+        public short? Przewoznik { get; set; }
         [Display(Name = "Odbiorca towaru")]
-        public new short? OdbiorcaTowaru { get; set; }
+        public short? OdbiorcaTowaru { get; set; }
         [Display(Name = "VAT na deklaracji")]
-        public new short? VATNADEKL { get; set; }
+        public short? VATNADEKL { get; set; }
         [Display(Name = "Zgoda na przesyłanie inf. o zmianach przepsów")]
-        public new short? ZGODAINFCELNE { get; set; }
+        public short? ZGODAINFCELNE { get; set; }
         [Display(Name = "Adres")]
-        public new string DaneTeleadresowe { get; set; }
+        public string DaneTeleadresowe { get; set; }
         [Display(Name = "TIN/NIP")]
-        public new string TinNip { get; set; }
+        public string TinNip { get; set; }
 
         /// <summary>
         /// Computed from this object on every read, so it is display-only and is not posted back by
@@ -78,7 +77,7 @@ namespace velveLix.Areas.BF.ViewModels
         /// Authorizations and ProcedurePermissions are whatever the service loads; a null list
         /// means nothing was loaded, not that the firm has none.
         /// </summary>
-        public new IList<AuthorizationVM> Authorizations { get; set; }
+        public IList<AuthorizationVM> Authorizations { get; set; }
 
         public IList<ProcedurePermissionVM> ProcedurePermissions { get; set; }
     }
