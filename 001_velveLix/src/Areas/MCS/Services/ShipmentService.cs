@@ -41,7 +41,7 @@ namespace velveLix.Areas.MCS.Services
             Fields.AddCustomSortOrder("AU", "NumerUpow");
         }
 
-        private new ProductContext PContext { get => ProductDBContext as ProductContext; }
+        private ProductContext PContext { get => ProductDBContext as ProductContext; }
 
         public async Task<ShipmentListVM> GetListAsync(bool isExport)
         {
@@ -347,9 +347,9 @@ namespace velveLix.Areas.MCS.Services
         }
 
         /// <summary>
-        /// Hides the base PrepareVM and returns the view model unchanged.
+        /// Returns the view model unchanged.
         /// </summary>
-        public new ShipmentVM PrepareVM(ShipmentVM vm)
+        public ShipmentVM PrepareVM(ShipmentVM vm)
         {
             return vm;
         }
