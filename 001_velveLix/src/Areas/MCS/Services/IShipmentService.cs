@@ -17,8 +17,7 @@ namespace velveLix.Areas.MCS.Services
         /// </summary>
         Task<byte[]> CSVIncDecAsync(int? id);
         /// <summary>
-        /// Synchronous, unlike the other members. It fills view data on an existing model and
-        /// returns it.
+        /// Synchronous, unlike the other members. It takes an existing model and returns it.
         /// </summary>
         ShipmentVM PrepareVM(ShipmentVM vm);
     }
