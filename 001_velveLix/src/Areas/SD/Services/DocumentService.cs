@@ -56,7 +56,7 @@ namespace velveLix.Areas.SD.Services
             this.Fields.AddAdvancedSearch(searchTyp, "Typ", CustomFieldTypes.String, 0, 50);
             this.Fields.AddAdvancedSearch(searchStatus, "Status", CustomFieldTypes.String, 0, 50);
             this.Fields.AddAdvancedSearch(searchState, "Poprawność", CustomFieldTypes.String, 0, 50);
-            this.Fields.AddCustomSearch("SearchCechyTekstowo", "Atrybut", CustomFieldTypes.String, 0, 50);
+            this.Fields.AddCustomSearch(SDConsts.SearchCechyTekstowo, "Atrybut", CustomFieldTypes.String, 0, 50);
         }
         public override void WriteFields(HttpResponse response)
         {
@@ -113,7 +113,7 @@ namespace velveLix.Areas.SD.Services
                 return result;
             }
             var searchFieldTyp = this.Fields.GetCustomField(searchTyp);
-            var searchCenchyTekstoweFieldTyp = this.Fields.GetCustomField("SearchCechyTekstowo");
+            var searchCenchyTekstoweFieldTyp = this.Fields.GetCustomField(SDConsts.SearchCechyTekstowo);
             var searchFieldStatus = this.Fields.GetCustomField(searchStatus);
             var searchFieldState = this.Fields.GetCustomField(searchState);
             // At least one criterion must be within its length range, so an empty form never loads
