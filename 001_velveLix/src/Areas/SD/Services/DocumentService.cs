@@ -44,7 +44,7 @@ namespace velveLix.Areas.SD.Services
         {
             base.SetFields();
             this.Fields.SearchTitle = "Numer";
-            this.Fields.SearchMinLength = 1;
+            this.Fields.SearchMinLength = SDConsts.SearchMinLength;
             this.Fields.SearchMaxLength = 200;
             this.Fields.ShowAllResults = true;
             this.Fields.PageSize = 100;
@@ -119,10 +119,10 @@ namespace velveLix.Areas.SD.Services
             // At least one criterion must be within its length range, so an empty form never loads
             // the whole table.
             var isCriteria = (this.CheckSearchField(this.Fields.Search, this.Fields.SearchMinLength, this.Fields.SearchMaxLength)
-                || this.CheckSearchField(searchFieldTyp.Value, 1, 200)
-                || this.CheckSearchField(searchCenchyTekstoweFieldTyp.Value, 1, 50)
-                || this.CheckSearchField(searchFieldStatus.Value, 1, 50)
-                || this.CheckSearchField(searchFieldState.Value, 1, 50)
+                || this.CheckSearchField(searchFieldTyp.Value, SDConsts.SearchMinLength, SDConsts.SearchTypMaxLength)
+                || this.CheckSearchField(searchCenchyTekstoweFieldTyp.Value, SDConsts.SearchMinLength, SDConsts.SearchMaxLength)
+                || this.CheckSearchField(searchFieldStatus.Value, SDConsts.SearchMinLength, SDConsts.SearchMaxLength)
+                || this.CheckSearchField(searchFieldState.Value, SDConsts.SearchMinLength, SDConsts.SearchMaxLength)
                 );
 
             if (!isCriteria)
