@@ -16,7 +16,7 @@ namespace AspNetCore
     /// imports file.
     /// </summary>
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"3db599d032255def2f263f9f93b0c6df59421af3", @"/Areas/SKLAD/Views/_ViewImports.cshtml")]
-    public class Areas_SKLAD_Views__ViewImports
+    public partial class Areas_SKLAD_Views__ViewImports
     {
     }
 }
