@@ -13,13 +13,8 @@ namespace AspNetCore
     using velveLix.Areas.UCZ.ViewModels.ExceededDateExportInTableModule;
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"1b714c4aad6ce33993f380b7f63084fc3ea67a2e", @"/Areas/UCZ/Views/ExceededDateExport/Index.cshtml")]
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"88046faf8599b0ba3abca7d6c1196ab9d7f0f131", @"/Areas/UCZ/Views/_ViewImports.cshtml")]
-    public class Areas_UCZ_Views_ExceededDateExport_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<velveLix.Areas.UCZ.ViewModels.ExceededDateExportListVM>
+    public partial class Areas_UCZ_Views_ExceededDateExport_Index : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<velveLix.Areas.UCZ.ViewModels.ExceededDateExportListVM>
     {
-        #pragma warning disable 1998
-        public async override global::System.Threading.Tasks.Task ExecuteAsync()
-        {
-        }
-        #pragma warning restore 1998
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
         public IHttpContextAccessor httpContextAccessor { get; private set; }
         [global::Microsoft.AspNetCore.Mvc.Razor.Internal.RazorInjectAttribute]
