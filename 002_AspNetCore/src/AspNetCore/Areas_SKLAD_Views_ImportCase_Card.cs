@@ -35,7 +35,7 @@ namespace AspNetCore
         /// element holding a table. If either is absent, the jQuery sets are empty and every call
         /// does nothing.
         /// </summary>
-        private async System.Threading.Tasks.Task __RenderBodyAsync()
+        private async System.Threading.Tasks.Task RenderScrollSyncScriptAsync()
         {
             // The div is sized once, on ready, so both strips share one scroll range. Later table
             // width changes are not tracked. Each handler copies scrollLeft across, and an
