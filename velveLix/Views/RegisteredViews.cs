@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Razor.Hosting;
 
-// Views compiled from 002_AspNetCore/src/AspNetCore, registered at the paths of their .cshtml.
+// Views compiled from AspNetCore/, registered at the paths of their .cshtml.
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Shared_Table__HeaderColumn), "mvc.1.0.view", "/Views/Shared/Table/_HeaderColumn.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Shared_Table__HeaderColumnDelete), "mvc.1.0.view", "/Views/Shared/Table/_HeaderColumnDelete.cshtml")]
 [assembly: RazorCompiledItem(typeof(AspNetCore.Views_Shared_Table__HeaderColumnHash), "mvc.1.0.view", "/Views/Shared/Table/_HeaderColumnHash.cshtml")]
