@@ -1,7 +1,6 @@
 using AutoMapper;
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.ViewModels;
-using static velveLix.Classess.Consts;
 using velveLix.Data;
 using velveLix.Extensions;
 using velveLix.Fields;
@@ -35,7 +34,7 @@ namespace velveLix.Areas.Configuration.Services
             Fields.SearchTitle = "Nazwa";
 
             Fields.ShowAdvancedSearch = true;
-            Fields.AddAdvancedSearch(searchGroupId, "Grupa", CustomFieldTypes.String, 0, DefSearchMaxLength);
+            Fields.AddAdvancedSearch(searchGroupId, "Grupa", CustomFieldTypes.String, 0, 50);
         }
 
         public override void WriteFields(HttpResponse response)

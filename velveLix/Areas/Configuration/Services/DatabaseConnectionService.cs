@@ -38,9 +38,9 @@ namespace velveLix.Areas.Configuration.Services
 
             Fields.SearchTitle = "Opis";
             Fields.ShowAdvancedSearch = true;
-            Fields.AddAdvancedSearch(searchServer, "Serwer", CustomFieldTypes.String, 0, DefSearchMaxLength);
-            Fields.AddAdvancedSearch(searchName, "Nazwa bazy", CustomFieldTypes.String, 0, DefSearchMaxLength);
-            Fields.AddAdvancedSearch(searchDatabaseProvider, "Typ bazy danych", CustomFieldTypes.Int, 0, DefSearchMaxLength);
+            Fields.AddAdvancedSearch(searchServer, "Serwer", CustomFieldTypes.String, 0, 50);
+            Fields.AddAdvancedSearch(searchName, "Nazwa bazy", CustomFieldTypes.String, 0, 50);
+            Fields.AddAdvancedSearch(searchDatabaseProvider, "Typ bazy danych", CustomFieldTypes.Int, 0, 50);
         }
 
         public override void WriteFields(HttpResponse response)

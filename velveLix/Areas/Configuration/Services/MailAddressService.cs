@@ -1,7 +1,6 @@
 using AutoMapper;
 using velveLix.Areas.Configuration.Models;
 using velveLix.Areas.Configuration.ViewModels;
-using static velveLix.Classess.Consts;
 using velveLix.Data;
 using velveLix.Extensions;
 using velveLix.Fields;
@@ -39,8 +38,8 @@ namespace velveLix.Areas.Configuration.Services
             base.SetFields();
             Fields.SearchTitle = "E-Mail";
             Fields.ShowAdvancedSearch = true;
-            Fields.AddAdvancedSearch(searchExceptionsNotify, "Powiadamiaj o błędach", CustomFieldTypes.Int, 0, DefSearchMaxLength);
-            Fields.AddAdvancedSearch(searchNetGuardNotify, "Powiadamiaj o NetGuard", CustomFieldTypes.Int, 0, DefSearchMaxLength);
+            Fields.AddAdvancedSearch(searchExceptionsNotify, "Powiadamiaj o błędach", CustomFieldTypes.Int, 0, 50);
+            Fields.AddAdvancedSearch(searchNetGuardNotify, "Powiadamiaj o NetGuard", CustomFieldTypes.Int, 0, 50);
         }
         public override void WriteFields(Microsoft.AspNetCore.Http.HttpResponse response)
         {

@@ -42,10 +42,10 @@ namespace velveLix.Areas.Configuration.Services
             Fields.SearchTitle = "Nazwa";
             Fields.ShowAdvancedSearch = true;
 
-            Fields.AddAdvancedSearch(searchUserName, "Identyfikator", CustomFieldTypes.String, 0, DefSearchMaxLength);
-            Fields.AddAdvancedSearch(searchGroupId, "Grupa", CustomFieldTypes.String, 0, DefSearchMaxLength);
-            Fields.AddAdvancedSearch(searchStatus, "Status", CustomFieldTypes.Int, 0, DefSearchMaxLength);
-            Fields.AddAdvancedSearch(searchActiveDirectoryLogin, "Konto domenowe", CustomFieldTypes.Int, 0, DefSearchMaxLength);
+            Fields.AddAdvancedSearch(searchUserName, "Identyfikator", CustomFieldTypes.String, 0, 50);
+            Fields.AddAdvancedSearch(searchGroupId, "Grupa", CustomFieldTypes.String, 0, 50);
+            Fields.AddAdvancedSearch(searchStatus, "Status", CustomFieldTypes.Int, 0, 50);
+            Fields.AddAdvancedSearch(searchActiveDirectoryLogin, "Konto domenowe", CustomFieldTypes.Int, 0, 50);
         }
 
         public override void WriteFields(HttpResponse response)
